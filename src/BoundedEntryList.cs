@@ -1,0 +1,140 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// Bounded list of ListItem entries; each entry added through TryAdd gets a number below the
+/// capacity when one is free, and a name formed from that number.
+/// </summary>
+public sealed class BoundedEntryList : CollectionBase
+{
+    private string numberFormat;
+    private int capacity;
+
+    public BoundedEntryList(string format, int maxCount)
+    {
+        numberFormat = format;
+        capacity = maxCount;
+        InnerList.Clear();
+    }
+
+    public bool HasCapacity()
+    {
+        if (InnerList == null)
+            return false;
+        return InnerList.Count < capacity;
+    }
+
+    public bool TryAdd(ListItem item)
+    {
+        try
+        {
+            if (HasCapacity())
+            {
+                // A requested number already in use is replaced by the lowest free number from 0;
+                // if none is free below capacity, the loop stops with num equal to capacity.
+                int num = item.akt();
+                if (ContainsNumber(num))
+                {
+                    num = 0;
+                    while (ContainsNumber(num))
+                    {
+                        num++;
+                        if (num >= capacity)
+                            break;
+                    }
+                }
+                item.akt(num);
+                // The name is one-based: with format "00", number 0 becomes "01" and number 9
+                // becomes "10".
+                item.akt((num + 1).ToString(numberFormat));
+                InnerList.Add(item);
+                return true;
+            }
+        }
+        catch { }
+        return false;
+    }
+
+    public bool ScanAll(string name)
+    {
+        foreach (ListItem node in InnerList)
+        {
+        }
+        return false;
+    }
+
+    public bool ContainsNumber(int number)
+    {
+        foreach (ListItem product in InnerList)
+            if (product.akt().Equals(number))
+                return true;
+        return false;
+    }
+
+    public ListItem FindByName(string name)
+    {
+        foreach (ListItem b in InnerList)
+        {
+            if (b.gvo().Equals(name))
+            {
+                ListItem node = b;
+                return node;
+            }
+        }
+        // Returns null when no entry has this name.
+        return default(ListItem);
+    }
+
+    public ListItem FindByNumber(int number)
+    {
+        foreach (ListItem b in InnerList)
+        {
+            if (b.akt().Equals(number))
+            {
+                ListItem tmp = b;
+                return tmp;
+            }
+        }
+        return null;
+    }
+
+    public List<ListItem> ToList()
+    {
+        List<ListItem> arrayList = new List<ListItem>();
+        foreach (ListItem node in InnerList)
+            arrayList.Add(node);
+        return arrayList;
+    }
+
+    public List<KeyValuePair<int, string>> BuildChoices(bool addFirstSpecial, bool addSecondSpecial)
+    {
+        List<KeyValuePair<int, string>> arrayList = new List<KeyValuePair<int, string>>();
+        // Special entries come before the list entries and use numbers 255 and 254.
+        if (addFirstSpecial) arrayList.Add(new KeyValuePair<int, string>(255, Strings.euv(1824)));
+        if (addSecondSpecial) arrayList.Add(new KeyValuePair<int, string>(254, Strings.euv(6502)));
+        foreach (ListItem product in InnerList)
+            arrayList.Add(new KeyValuePair<int, string>(product.akt(), product.gvo()));
+        return arrayList;
+    }
+
+    public bool HasNumber(int number)
+    {
+        foreach (ListItem product in InnerList)
+            if (product.akt() == number)
+                return true;
+        return false;
+    }
+
+    public void SortItems()
+    {
+        // ArrayList.Sort uses each item's IComparable, so every ListItem must support comparison.
+        if (1 < Count) InnerList.Sort();
+    }
+
+    public void RemoveItem(ListItem item)
+    {
+        InnerList.Remove(item);
+    }
+}

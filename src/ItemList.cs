@@ -1,0 +1,287 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// A list of CodeItem entries capped at the maximum count given to the constructor, where each item
+/// keeps a slot number that Add tries to keep unique.
+/// </summary>
+public sealed class ItemList : CollectionBase
+{
+    private string intelcode;
+    private int nMaxConfigLen;
+    public ItemList(string intelcode, int nMaxConfigLen)
+    {
+        this.SetName(intelcode);
+        this.SetMaxCount(nMaxConfigLen);
+    }
+
+    public string GetName()
+    {
+        return this.intelcode;
+    }
+
+    protected void SetName(string value)
+    {
+        this.intelcode = value;
+    }
+
+    public int GetMaxCount()
+    {
+        return this.nMaxConfigLen;
+    }
+    protected void SetMaxCount(int value)
+    {
+        this.nMaxConfigLen = value;
+    }
+
+    /// <summary>
+    /// False when the list is already at its cap, and also when the cap is zero or negative.
+    /// </summary>
+    public bool HasRoom()
+    {
+        if ((base.InnerList != null))
+        {
+            if (base.InnerList.Count < this.GetMaxCount())
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+    public int GetItemCount()
+    {
+        if ((base.InnerList != null))
+        {
+            int length = base.InnerList.Count;
+            return length;
+        }
+        else
+        {
+            return 0;
+        }
+    }
+
+    /// <summary>
+    /// Returns false and adds nothing when the item is null, the list is full, or any step throws.
+    /// </summary>
+    public bool Add(CodeItem module)
+    {
+        int maxid;
+
+        try
+        {
+            if (module == null)
+            {
+                return false;
+            }
+
+            bool hasRoom = this.HasRoom();
+            if (hasRoom == false)
+            {
+                return false;
+            }
+
+            maxid = module.GetSlot();
+
+            string name = module.GetName();
+            string tag = module.GetCode();
+
+            // A slot that is already taken is swapped for the lowest free one, so two items added
+            // with the same slot end up with different slots.
+            if (this.HasSlot(maxid))
+            {
+                maxid = this.FindFreeSlot();
+            }
+
+            // An item without a code takes the list's name as its code.
+            if (string.IsNullOrEmpty(tag))
+            {
+                tag = this.GetName();
+            }
+
+            module.SetSlot(maxid);
+
+            module.SetName(name);
+            module.SetCode(tag);
+
+            // The owner is set before the item goes into the list, so an item in the list always
+            // points back at this list.
+            module.SetOwner(this);
+
+            base.InnerList.Add(module);
+
+            return true;
+        }
+        catch
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Scans upward from 0 for the first slot not in use. If every slot up to CodeItem.GetMaxSlot()
+    /// is taken, the loop stops at the max and returns it even though that slot is occupied; for
+    /// example slots 0, 1, 2 taken and a max of 2 gives 2.
+    /// </summary>
+    public int FindFreeSlot()
+    {
+        int slot = 0;
+        while (this.HasSlot(slot) && slot < CodeItem.GetMaxSlot())
+        {
+            slot = slot + 1;
+        }
+        return slot;
+    }
+
+    public bool HasSlot(int id)
+    {
+        foreach (CodeItem eachM in base.InnerList)
+        {
+            int queryId = eachM.GetSlot();
+            if (queryId.Equals(id))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool ContainsName(string name)
+    {
+        foreach (CodeItem modulee in base.InnerList)
+        {
+            string queryName = modulee.GetName();
+            if (queryName == name)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Compares with Equals, so it is case-sensitive, and an item whose code is null throws here.
+    /// </summary>
+    public bool ContainsCode(string tag)
+    {
+        CodeItem eachM = null;
+        foreach (CodeItem modulee in base.InnerList)
+        {
+            eachM = modulee;
+            string querytag = eachM.GetCode();
+            if (querytag.Equals(tag))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public CodeItem GetBySlot(int id)
+    {
+        foreach (CodeItem eachM in base.InnerList)
+        {
+            int queryId = eachM.GetSlot();
+            if (queryId.Equals(id))
+            {
+                return eachM;
+            }
+
+        }
+        return null;
+    }
+    public CodeItem GetByCode(string tag)
+    {
+        CodeItem eachM = null;
+        foreach (CodeItem modulee in base.InnerList)
+        {
+            eachM = modulee;
+            string querytag = eachM.GetCode();
+            if (querytag.Equals(tag))
+            {
+                return eachM;
+            }
+        }
+        return null;
+    }
+
+    public CodeItem GetByName(string name)
+    {
+        foreach (CodeItem modulee in base.InnerList)
+        {
+            string queryName = modulee.GetName();
+            if (queryName == name)
+            {
+                return modulee;
+            }
+        }
+        return null;
+    }
+
+    public int CountEnabled()
+    {
+        int totalcount = 0;
+
+        foreach (CodeItem eachM in base.InnerList)
+        {
+
+            if (eachM.IsEnabled() == true)
+            {
+                totalcount = totalcount + 1;
+            }
+
+        }
+        return totalcount;
+
+    }
+
+    public void SortItems()
+    {
+        if (this.GetItemCount() > 1)
+        {
+            // ArrayList.Sort uses the items' own IComparable ordering, not CodeComparer.
+            base.InnerList.Sort();
+        }
+    }
+
+    public void RemoveItem(CodeItem module)
+    {
+        if (module != null)
+        {
+            base.InnerList.Remove(module);
+        }
+    }
+
+    public List<CodeItem> ToList()
+    {
+        List<CodeItem> list = new List<CodeItem>();
+        foreach (CodeItem eachM in base.InnerList)
+        {
+            list.Add(eachM);
+        }
+        return list;
+    }
+
+    private sealed class CodeComparer : IComparer<CodeItem>
+    {
+        /// <summary>
+        /// Non-null items are ordered by code, and null sorts before any item. Two nulls also give
+        /// -1, so nulls are never equal to each other.
+        /// </summary>
+        public int Compare(CodeItem first, CodeItem second)
+        {
+            if (first != null && second != null)
+            {
+                return first.GetCode().CompareTo(second.GetCode());
+            }
+            if (first != null && second == null)
+            {
+                return 1;
+            }
+            return -1;
+        }
+    }
+}

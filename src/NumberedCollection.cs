@@ -1,0 +1,166 @@
+using System.Collections;
+using System.Collections.Generic;
+
+public sealed class NumberedCollection : CollectionBase
+{
+	private string nameFormat;
+
+	private int capacity;
+
+	private int startingNumber;
+
+	public NumberedCollection(string nameFormat, int capacity, int startingNumber)
+	{
+		this.nameFormat = nameFormat;
+		this.capacity = capacity;
+		this.startingNumber = startingNumber;
+		// The list starts empty, so capacity counts only items added through this instance.
+		base.InnerList.Clear();
+	}
+
+	public bool HasRoom()
+	{
+		if (base.InnerList == null || base.InnerList.Count >= capacity)
+		{
+			return false;
+		}
+		return true;
+	}
+
+	internal int GetStartingNumber()
+	{
+		return startingNumber;
+	}
+
+	/// <summary>
+	/// Returns false when full or when anything throws during the add.
+	/// </summary>
+	public bool TryAdd(NamedEntry Item)
+	{
+		try
+		{
+			if (HasRoom())
+			{
+				int val = Item.ID;
+				string text = Item.Name;
+				// A taken id is replaced by the lowest free id from 0; if all below capacity are
+				// taken, val ends equal to capacity.
+				if (ContainsId(val))
+				{
+					for (val = 0; val < capacity; val++)
+					{
+						if (!ContainsId(val))
+						{
+							break;
+						}
+					}
+				}
+				if (string.IsNullOrEmpty(text))
+				{
+					// Default names count from one, so id 0 with format "00" gives "01".
+					text = (val + 1).ToString(nameFormat);
+				}
+				if (ContainsName(text))
+				{
+					// Tries names for 1 through capacity; if all are taken, the last tried name is
+					// kept even though it repeats.
+					for (int i = 1; i <= capacity; i++)
+					{
+						text = i.ToString(nameFormat);
+						if (!ContainsName(text))
+						{
+							break;
+						}
+					}
+				}
+				// The item's id and name are overwritten before it is stored.
+				Item.ID = val;
+				Item.Name = text;
+				Item.SetOwner(this);
+				base.InnerList.Add(Item);
+				return true;
+			}
+		}
+		catch
+		{
+		}
+		return false;
+	}
+
+	public bool ContainsName(string name)
+	{
+		foreach (NamedEntry entry in base.InnerList)
+		{
+			if (entry.Name.Equals(name))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool ContainsId(int id)
+	{
+		foreach (NamedEntry entry in base.InnerList)
+		{
+			int iD = entry.ID;
+			if (iD.Equals(id))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public NamedEntry FindByName(string name)
+	{
+		foreach (NamedEntry entry in base.InnerList)
+		{
+			if (entry.Name.Equals(name))
+			{
+				return entry;
+			}
+		}
+		return null;
+	}
+
+	public NamedEntry FindById(int id)
+	{
+		foreach (NamedEntry entry in base.InnerList)
+		{
+			int iD = entry.ID;
+			if (iD.Equals(id))
+			{
+				return entry;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Despite the name, this returns every item as a new list.
+	/// </summary>
+	public List<NamedEntry> GetAllButLast()
+	{
+		List<NamedEntry> list = new List<NamedEntry>();
+		foreach (NamedEntry entry in base.InnerList)
+		{
+			list.Add(entry);
+		}
+		return list;
+	}
+
+	public void SortItems()
+	{
+		if (Count > 1)
+		{
+			// Sorting relies on the items' own comparison and throws if they cannot be compared.
+			base.InnerList.Sort();
+		}
+	}
+
+	public void RemoveItem(NamedEntry Item)
+	{
+		base.InnerList.Remove(Item);
+	}
+}
