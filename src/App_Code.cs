@@ -111,7 +111,7 @@ public sealed class ItemCollection : CollectionBase
             // The suffix text comes from the string table, so its length is measured each pass
             // rather than assumed; the counter grows until the policy reports the name free, and
             // the loop has no upper bound.
-            string suffix = StringTable.GetText(-531578762) + counter.ToString();
+            string suffix = StringTable.Get(-531578762) + counter.ToString();
             // Truncating the base by the suffix length keeps the result within
             // Limits.MaxNameLength, so a long base loses its tail rather than the counter. For
             // example, with a limit of 16 and a suffix of length 3, a 20-character base keeps its

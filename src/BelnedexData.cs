@@ -223,7 +223,7 @@ internal sealed class ArrayValue2 : DataValue
         this._indices = indices;
     }
 
-    public override object Value
+    public override object _DataValue
     {
         get
         {
@@ -247,20 +247,20 @@ internal sealed class ArrayValue2 : DataValue
         dataItem.SetElements(this.GetElements());
         dataItem.SetIndices(this.GetIndices());
         dataItem.SetCaption(this.GetCaption());
-        dataItem.SetHelpText(this.GetHelpText());
+        dataItem.SetTag(this.GetTag());
 
         return dataItem;
     }
 
-    public override ValueKind Kind
+    public override ValueKind _Type
     {
         get { return ValueKind.ArrayElement; }
     }
 
-    public override ValueBase CopyFrom(ValueBase item)
+    public override ValueBase Assign(ValueBase item)
     {
-        this.SetHelpText(item.GetHelpText());
-        ValueKind kind = item.Kind;
+        this.SetTag(item.GetTag());
+        ValueKind kind = item._Type;
         // Only another array element value can be copied; any other kind throws.
         if (kind == ValueKind.ArrayElement)
         {

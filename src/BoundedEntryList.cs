@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// Bounded list of ListItem entries; each entry added through TryAdd gets a number below the
+/// Bounded list of NumberedItem entries; each entry added through TryAdd gets a number below the
 /// capacity when one is free, and a name formed from that number.
 /// </summary>
 public sealed class BoundedEntryList : CollectionBase
@@ -26,7 +26,7 @@ public sealed class BoundedEntryList : CollectionBase
         return InnerList.Count < capacity;
     }
 
-    public bool TryAdd(ListItem item)
+    public bool TryAdd(NumberedItem item)
     {
         try
         {
@@ -34,7 +34,7 @@ public sealed class BoundedEntryList : CollectionBase
             {
                 // A requested number already in use is replaced by the lowest free number from 0;
                 // if none is free below capacity, the loop stops with num equal to capacity.
-                int num = item.akt();
+                int num = item.GetNumber();
                 if (ContainsNumber(num))
                 {
                     num = 0;
@@ -45,10 +45,10 @@ public sealed class BoundedEntryList : CollectionBase
                             break;
                     }
                 }
-                item.akt(num);
+                item.SetNumber(num);
                 // The name is one-based: with format "00", number 0 becomes "01" and number 9
                 // becomes "10".
-                item.akt((num + 1).ToString(numberFormat));
+                item.SetName((num + 1).ToString(numberFormat));
                 InnerList.Add(item);
                 return true;
             }
@@ -59,7 +59,7 @@ public sealed class BoundedEntryList : CollectionBase
 
     public bool ScanAll(string name)
     {
-        foreach (ListItem node in InnerList)
+        foreach (NumberedItem node in InnerList)
         {
         }
         return false;
@@ -67,43 +67,43 @@ public sealed class BoundedEntryList : CollectionBase
 
     public bool ContainsNumber(int number)
     {
-        foreach (ListItem product in InnerList)
-            if (product.akt().Equals(number))
+        foreach (NumberedItem product in InnerList)
+            if (product.GetNumber().Equals(number))
                 return true;
         return false;
     }
 
-    public ListItem FindByName(string name)
+    public NumberedItem FindByName(string name)
     {
-        foreach (ListItem b in InnerList)
+        foreach (NumberedItem b in InnerList)
         {
-            if (b.gvo().Equals(name))
+            if (b.GetName().Equals(name))
             {
-                ListItem node = b;
+                NumberedItem node = b;
                 return node;
             }
         }
         // Returns null when no entry has this name.
-        return default(ListItem);
+        return default(NumberedItem);
     }
 
-    public ListItem FindByNumber(int number)
+    public NumberedItem FindByNumber(int number)
     {
-        foreach (ListItem b in InnerList)
+        foreach (NumberedItem b in InnerList)
         {
-            if (b.akt().Equals(number))
+            if (b.GetNumber().Equals(number))
             {
-                ListItem tmp = b;
+                NumberedItem tmp = b;
                 return tmp;
             }
         }
         return null;
     }
 
-    public List<ListItem> ToList()
+    public List<NumberedItem> ToList()
     {
-        List<ListItem> arrayList = new List<ListItem>();
-        foreach (ListItem node in InnerList)
+        List<NumberedItem> arrayList = new List<NumberedItem>();
+        foreach (NumberedItem node in InnerList)
             arrayList.Add(node);
         return arrayList;
     }
@@ -112,28 +112,28 @@ public sealed class BoundedEntryList : CollectionBase
     {
         List<KeyValuePair<int, string>> arrayList = new List<KeyValuePair<int, string>>();
         // Special entries come before the list entries and use numbers 255 and 254.
-        if (addFirstSpecial) arrayList.Add(new KeyValuePair<int, string>(255, Strings.euv(1824)));
-        if (addSecondSpecial) arrayList.Add(new KeyValuePair<int, string>(254, Strings.euv(6502)));
-        foreach (ListItem product in InnerList)
-            arrayList.Add(new KeyValuePair<int, string>(product.akt(), product.gvo()));
+        if (addFirstSpecial) arrayList.Add(new KeyValuePair<int, string>(255, Strings.GetText(1824)));
+        if (addSecondSpecial) arrayList.Add(new KeyValuePair<int, string>(254, Strings.GetText(6502)));
+        foreach (NumberedItem product in InnerList)
+            arrayList.Add(new KeyValuePair<int, string>(product.GetNumber(), product.GetName()));
         return arrayList;
     }
 
     public bool HasNumber(int number)
     {
-        foreach (ListItem product in InnerList)
-            if (product.akt() == number)
+        foreach (NumberedItem product in InnerList)
+            if (product.GetNumber() == number)
                 return true;
         return false;
     }
 
     public void SortItems()
     {
-        // ArrayList.Sort uses each item's IComparable, so every ListItem must support comparison.
+        // ArrayList.Sort uses each item's IComparable, so every NumberedItem must support comparison.
         if (1 < Count) InnerList.Sort();
     }
 
-    public void RemoveItem(ListItem item)
+    public void RemoveItem(NumberedItem item)
     {
         InnerList.Remove(item);
     }

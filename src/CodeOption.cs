@@ -26,6 +26,6 @@ public sealed class CodeOption : CommandBase
         this.UpendFunction = true;
         this.WorkAloneFunction = true;
         this.Description = string.Format(StringTable.Get(-531578796)
-            , this.Name, Strings.GetString(4618));
+            , this.Name, Strings.GetText(4618));
     }
 }

@@ -13,4 +13,23 @@ internal sealed class EnumValueWrapper : ValueBase
 		}
 		this.value = value;
 	}
+
+	public Enum GetValue()
+	{
+		return value;
+	}
+
+	/// <summary>
+	/// A number or another enum is converted to the wrapped enum's type.
+	/// </summary>
+	public override object _DataValue
+	{
+		get { return value; }
+		set { this.value = (Enum)Enum.ToObject(this.value.GetType(), value); }
+	}
+
+	public override ValueKind _Type
+	{
+		get { return ValueKind.Enum; }
+	}
 }

@@ -23,7 +23,7 @@ public sealed class CodedItemList : CollectionBase
         return InnerList != null && InnerList.Count < this._indexCount;
     }
 
-    public bool TryAdd(CodedItem codedItem)
+    public bool TryAdd(KeyedItem codedItem)
     {
         // Failures inside the add are swallowed and reported as false.
         try
@@ -62,7 +62,7 @@ public sealed class CodedItemList : CollectionBase
 
     public bool EnumerateItems(string indexString)
     {
-        foreach (CodedItem codedItem in InnerList)
+        foreach (KeyedItem codedItem in InnerList)
         {
         }
 
@@ -71,7 +71,7 @@ public sealed class CodedItemList : CollectionBase
 
     public bool ContainsId(int index)
     {
-        foreach (CodedItem codedItem in InnerList)
+        foreach (KeyedItem codedItem in InnerList)
         {
             int count = codedItem.GetIndex();
 
@@ -81,13 +81,13 @@ public sealed class CodedItemList : CollectionBase
         return false;
     }
 
-    public CodedItem FindByName(string indexString)
+    public KeyedItem FindByName(string indexString)
     {
-        foreach (CodedItem codedItem in InnerList)
+        foreach (KeyedItem codedItem in InnerList)
         {
             if (codedItem.GetIndexString().Equals(indexString))
             {
-                CodedItem realCodedItem = codedItem;
+                KeyedItem realCodedItem = codedItem;
 
                 return realCodedItem;
             }
@@ -96,15 +96,15 @@ public sealed class CodedItemList : CollectionBase
         return null;
     }
 
-    public CodedItem FindById(int index)
+    public KeyedItem FindById(int index)
     {
-        foreach (CodedItem codedItem in InnerList)
+        foreach (KeyedItem codedItem in InnerList)
         {
             int count = codedItem.GetIndex();
 
             if (count.Equals(index))
             {
-                CodedItem realCodedItem = codedItem;
+                KeyedItem realCodedItem = codedItem;
 
                 return realCodedItem;
             }
@@ -113,11 +113,11 @@ public sealed class CodedItemList : CollectionBase
         return null;
     }
 
-    public List<CodedItem> GetItems()
+    public List<KeyedItem> GetItems()
     {
-        List<CodedItem> codedItemList = new List<CodedItem>();
+        List<KeyedItem> codedItemList = new List<KeyedItem>();
 
-        foreach (CodedItem codedItem in InnerList)
+        foreach (KeyedItem codedItem in InnerList)
         {
             codedItemList.Add(codedItem);
         }
@@ -135,7 +135,7 @@ public sealed class CodedItemList : CollectionBase
 
         source.Add(new KeyValuePair<int, string>(255, Strings.GetText(1824)));
 
-        foreach (CodedItem codedItem in InnerList)
+        foreach (KeyedItem codedItem in InnerList)
         {
             source.Add(new KeyValuePair<int, string>(codedItem.GetIndex(), codedItem.GetIndexString()));
         }
@@ -149,7 +149,7 @@ public sealed class CodedItemList : CollectionBase
             InnerList.Sort();
     }
 
-    public void RemoveItem(CodedItem codedItem)
+    public void RemoveItem(KeyedItem codedItem)
     {
         InnerList.Remove(codedItem);
     }
@@ -159,7 +159,7 @@ public sealed class CodeDefinition : CommandBase
 {
     public CodeDefinition()
     {
-        this.Name = StringTable.GetString(-531577113);
+        this.Name = StringTable.Get(-531577113);
         // The command character is the single ASCII character of this code number.
         this.CodeNumber = 0x3e;
         this.Code = System.Text.Encoding.ASCII.GetString(new Byte[] { (Byte)this.CodeNumber });
@@ -167,6 +167,6 @@ public sealed class CodeDefinition : CommandBase
         this.UpendFunction = true;
         this.WorkAloneFunction = true;
         // The description format receives the command name followed by a text item.
-        this.Description = String.Format(StringTable.GetString(-531578796), this.Name, Strings.GetText(4619));
+        this.Description = String.Format(StringTable.Get(-531578796), this.Name, Strings.GetText(4619));
     }
 }

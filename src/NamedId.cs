@@ -17,9 +17,9 @@ public sealed class NamedId : IComparable<NamedId>, IEquatable<NamedId>
 	/// </summary>
 	static NamedId()
 	{
-		first = new NamedId(Context.gwi(), Strings.euv(3629));
-		second = new NamedId(Context.axu(), Strings.euv(3630));
-		third = new NamedId(Context.axv(), Strings.euv(3631));
+		first = new NamedId(Context.FirstSharedId(), Strings.GetText(3629));
+		second = new NamedId(Context.SecondSharedId(), Strings.GetText(3630));
+		third = new NamedId(Context.ThirdSharedId(), Strings.GetText(3631));
 	}
 
 	public NamedId(int id, string name)

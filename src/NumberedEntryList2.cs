@@ -28,8 +28,8 @@ public sealed class NumberedEntryList2 : CollectionBase
     {
         try {
             if (HasRoom()) {
-                var id = entry.enl();
-                var name = entry.enm();
+                var id = entry.Id();
+                var name = entry.Name();
                 // A taken number is replaced by the lowest free one from 0; with room left one
                 // below the cap always exists.
                 if (NumberExists(id)) {
@@ -52,8 +52,8 @@ public sealed class NumberedEntryList2 : CollectionBase
                         if (!NameExists(name)) break;
                     }
                 }
-                entry.enl(id);
-                entry.enm(name);
+                entry.Id(id);
+                entry.Name(name);
                 InnerList.Add(entry); return true;
             }
         }
@@ -65,7 +65,7 @@ public sealed class NumberedEntryList2 : CollectionBase
     public bool NameExists(string value)
     {
         foreach (NamedEntry2 args in InnerList) {
-            if (string.Equals(args.enm(), value)) {
+            if (string.Equals(args.Name(), value)) {
                 return true;
             }
         }
@@ -75,7 +75,7 @@ public sealed class NumberedEntryList2 : CollectionBase
     public bool NumberExists(int id)
     {
         foreach (NamedEntry2 args in InnerList) {
-            if (args.enl().Equals(id)) {
+            if (args.Id().Equals(id)) {
                 return true;
             }
         }
@@ -85,7 +85,7 @@ public sealed class NumberedEntryList2 : CollectionBase
     public bool ContainsKey(string value)
     {
         foreach (NamedEntry2 args in InnerList) {
-            if (args.hig().Equals(value)) {
+            if (args.Key().Equals(value)) {
                 return true;
             }
         }
@@ -95,7 +95,7 @@ public sealed class NumberedEntryList2 : CollectionBase
     public NamedEntry2 FindByName(string value)
     {
         foreach (NamedEntry2 args in InnerList) {
-            if (args.enm().Equals(value)) {
+            if (args.Name().Equals(value)) {
                 return args;
             }
         }
@@ -105,7 +105,7 @@ public sealed class NumberedEntryList2 : CollectionBase
     public NamedEntry2 FindById(int id)
     {
         foreach (NamedEntry2 args in InnerList) {
-            if (args.enl().Equals(id)) {
+            if (args.Id().Equals(id)) {
                 return args;
             }
         }
@@ -125,9 +125,9 @@ public sealed class NumberedEntryList2 : CollectionBase
     {
         List<KeyValuePair<int, string>> list = new List<KeyValuePair<int, string>>();
         // Number 255 heads the list as a fixed extra choice before the stored entries.
-        list.Add(new KeyValuePair<int, string>(255, Strings.euv(1824)));
+        list.Add(new KeyValuePair<int, string>(255, Strings.GetText(1824)));
         foreach (NamedEntry2 args in InnerList) {
-            list.Add(new KeyValuePair<int, string>(args.enl(), args.enm()));
+            list.Add(new KeyValuePair<int, string>(args.Id(), args.Name()));
         }
         return list;
     }

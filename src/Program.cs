@@ -22,7 +22,7 @@ internal static class Program
             Application.SetCompatibleTextRenderingDefault(false);
             // The main window opens only when string 0 can be read; otherwise a message chosen by
             // the installed UI culture is shown and the program ends.
-            if (Strings.GetString(0) != null)
+            if (Strings.GetText(0) != null)
             {
                 Application.Run(new MainForm());
             }

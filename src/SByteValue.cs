@@ -14,58 +14,60 @@ internal sealed class SByteValue : ValueBase
 		this.value = value;
 	}
 
-	public override object GetBoxedValue()
-	{
-		return GetValue();
-	}
-
 	/// <summary>
 	/// Integer and floating casts are unchecked, so out-of-range inputs wrap or truncate; only
 	/// other types go through Convert.ToSByte, which throws on overflow or unconvertible input.
 	/// </summary>
-	public override void Assign(object value)
+	public override object _DataValue
 	{
-		if (value is byte)
+		get
 		{
-			// A byte of 200 becomes -56 through the unchecked cast.
-			SetValue((sbyte)(byte)value);
+			return GetValue();
 		}
-		else if (value is short)
+		set
 		{
-			SetValue((sbyte)(short)value);
-		}
-		else if (value is int)
-		{
-			SetValue((sbyte)(int)value);
-		}
-		else if (value is long)
-		{
-			SetValue((sbyte)(long)value);
-		}
-		else if (value is ushort)
-		{
-			SetValue((sbyte)(ushort)value);
-		}
-		else if (value is uint)
-		{
-			SetValue((sbyte)(uint)value);
-		}
-		else if (value is ulong)
-		{
-			SetValue((sbyte)(ulong)value);
-		}
-		else if (value is float)
-		{
-			// A float of 3.9 truncates toward zero to 3.
-			SetValue((sbyte)(float)value);
-		}
-		else if (value is double)
-		{
-			SetValue((sbyte)(double)value);
-		}
-		else
-		{
-			SetValue(Convert.ToSByte(value));
+			if (value is byte)
+			{
+				// A byte of 200 becomes -56 through the unchecked cast.
+				SetValue((sbyte)(byte)value);
+			}
+			else if (value is short)
+			{
+				SetValue((sbyte)(short)value);
+			}
+			else if (value is int)
+			{
+				SetValue((sbyte)(int)value);
+			}
+			else if (value is long)
+			{
+				SetValue((sbyte)(long)value);
+			}
+			else if (value is ushort)
+			{
+				SetValue((sbyte)(ushort)value);
+			}
+			else if (value is uint)
+			{
+				SetValue((sbyte)(uint)value);
+			}
+			else if (value is ulong)
+			{
+				SetValue((sbyte)(ulong)value);
+			}
+			else if (value is float)
+			{
+				// A float of 3.9 truncates toward zero to 3.
+				SetValue((sbyte)(float)value);
+			}
+			else if (value is double)
+			{
+				SetValue((sbyte)(double)value);
+			}
+			else
+			{
+				SetValue(Convert.ToSByte(value));
+			}
 		}
 	}
 
@@ -73,66 +75,66 @@ internal sealed class SByteValue : ValueBase
 	{
 		SByteValue copy = new SByteValue();
 		copy.SetValue(value);
-		// The clone carries the same aaz state as the original, not just the number.
-		copy.aaz(aaz());
+		// The clone carries the same tag as the original, not just the number.
+		copy.SetTag(GetTag());
 		return copy;
 	}
 
-	public override ValueKind GetKind()
+	public override ValueKind _Type
 	{
-		return ValueKind.SByte;
+		get { return ValueKind.SByte; }
 	}
 
 	public override ValueBase Assign(ValueBase source)
 	{
-		// The aaz state is copied before the kind switch, so it is already overwritten when an
+		// The tag is copied before the kind switch, so it is already overwritten when an
 		// unsupported kind throws.
-		aaz(source.aaz());
-		switch (source.GetKind())
+		SetTag(source.GetTag());
+		switch (source._Type)
 		{
 		case ValueKind.Boolean:
-			SetValue(Convert.ToSByte(((BooleanValue)source).ccn()));
+			SetValue(Convert.ToSByte(((BooleanValue)source).GetValue()));
 			break;
 		case ValueKind.SByte:
 			SetValue(((SByteValue)source).GetValue());
 			break;
 		case ValueKind.Enum:
-			SetValue(Convert.ToSByte(((EnumValueWrapper)source).cve()));
+			SetValue(Convert.ToSByte(((EnumValueWrapper)source).GetValue()));
 			break;
-		case ValueKind.Int32:
-			SetValue((sbyte)((c)source).abb());
+		case ValueKind.Int:
+			SetValue((sbyte)((IntValue)source).GetValue());
 			break;
-		case ValueKind.Int16:
-			SetValue((sbyte)((cr)source).auu());
+		case ValueKind.Short:
+			SetValue((sbyte)((ShortValue)source).GetValue());
 			break;
 		case ValueKind.Byte:
-			SetValue((sbyte)((gk)source).ccp());
+			SetValue((sbyte)((ByteValue)source).GetValue());
 			break;
-		case ValueKind.UInt16:
-			SetValue((sbyte)((ti)source).euz());
+		case ValueKind.UShort:
+			SetValue((sbyte)((UShortValue)source).GetValue());
 			break;
-		case ValueKind.UInt32:
-			SetValue((sbyte)((xc)source).fpt());
+		case ValueKind.UInt:
+			SetValue((sbyte)((UIntValue)source).GetValue());
 			break;
-		case ValueKind.Int64:
+		case ValueKind.Long:
 			SetValue((sbyte)((LongValue)source).Value());
 			break;
-		case ValueKind.UInt64:
-			SetValue((sbyte)((aw)source).afm());
+		case ValueKind.ULong:
+			SetValue((sbyte)((ULongValue)source).GetValue());
 			break;
 		case ValueKind.String:
 			// Convert.ToSByte on a string parses it and throws on text that is not a number in
 			// range.
-			SetValue(Convert.ToSByte(((yy)source).fvs()));
+			SetValue(Convert.ToSByte(((StringValue)source).GetValue()));
 			break;
 		case ValueKind.IntPtr:
-			SetValue((sbyte)(int)((ii)source).cjm());
+			SetValue((sbyte)(int)((IntPtrValue)source).GetValue());
 			break;
-		case ValueKind.Single:
-			SetValue((sbyte)((FloatValue)source).fpr());
+		case ValueKind.Float:
+			SetValue((sbyte)((FloatValue)source).GetValue());
 			break;
 		case ValueKind.Double:
-			SetValue((sbyte)((DoubleValue)source).eux());
+			SetValue((sbyte)((DoubleValue)source).GetValue());
 			break;
 		case ValueKind.UIntPtr:
 		// These kinds have no conversion to sbyte and throw ArgumentOutOfRangeException.

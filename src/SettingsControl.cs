@@ -12,7 +12,7 @@ public sealed class SettingsControl : UserControl
 {
     DataContext context;
     SettingsRecord record;
-    FieldOptions options;
+    FeatureSet options;
     List<KeyValuePair<int, string>> choices;
     IContainer components;
     Label comboLabel;
@@ -31,7 +31,7 @@ public sealed class SettingsControl : UserControl
     {
         choices = new List<KeyValuePair<int, string>>();
         context = target;
-        options = target.__n7e04b44fdcf0d0c616bbe725().__n101091d5990194a6ca10df1f();
+        options = target.Model().Options();
         InitializeComponent();
     }
 
@@ -86,18 +86,18 @@ public sealed class SettingsControl : UserControl
         if (IsHandleCreated) {
             layoutPanel.SuspendLayout();
             SuspendLayout();
-            var hasChoice = options.__n46bf81321681bca263398a6a();
+            var hasChoice = options.IsFeatureOne();
             valueComboBox.Visible = hasChoice;
             comboLabel.Visible = hasChoice;
-            comboLabel.Text = Strings.euv(6464);
+            comboLabel.Text = Strings.GetText(6464);
             valueLabel.Visible = valueUpDown.Visible =
-                options.__n24713b6c9d48f4b69acdc99d();
-            valueUpDown.MinimumText = Strings.euv(3659);
-            valueLabel.Text = Strings.euv(6473);
-            optionCheckBox.Visible = options.__n56999cb25f58a553cbba9ea1();
-            optionCheckBox.Text = Strings.euv(3617);
-            valueComboBox.ValueMember = StringTable.ekv(-531574312);
-            valueComboBox.DisplayMember = StringTable.ekv(-531574318);
+                options.IsFeatureTwo();
+            valueUpDown.MinimumText = Strings.GetText(3659);
+            valueLabel.Text = Strings.GetText(6473);
+            optionCheckBox.Visible = options.IsFeatureThree();
+            optionCheckBox.Text = Strings.GetText(3617);
+            valueComboBox.ValueMember = StringTable.Get(-531574312);
+            valueComboBox.DisplayMember = StringTable.Get(-531574318);
             layoutPanel.ResumeLayout(false);
             layoutPanel.PerformLayout();
             ResumeLayout(false);
@@ -114,12 +114,12 @@ public sealed class SettingsControl : UserControl
         // Without a handle the controls keep their old values until the record is set again.
         if (IsHandleCreated) {
             if (record != null) {
-                titleLabel.Text = record.gxr();
+                titleLabel.Text = record.Name();
                 // Rebinding the data source resets the selection, so the stored value is applied
                 // after it.
-                valueComboBox.DataSource = context.__n7e04b44fdcf0d0c616bbe725().__n0ad6fe182b24d95584f46cdd().brs(false, false);
-                if (options.__n46bf81321681bca263398a6a()) {
-                    valueComboBox.SelectedValue = record.bpf();
+                valueComboBox.DataSource = context.Model().Items().BuildOptions(false, false);
+                if (options.IsFeatureOne()) {
+                    valueComboBox.SelectedValue = record.Choice();
                     // If the stored value is not in the list, the first entry is chosen so saving
                     // has a value to cast.
                     if (valueComboBox.SelectedValue == null &&
@@ -127,12 +127,12 @@ public sealed class SettingsControl : UserControl
                         valueComboBox.SelectedIndex = 0;
                     }
                 }
-                if (options.__n24713b6c9d48f4b69acdc99d()) {
+                if (options.IsFeatureTwo()) {
                     // Assigning a value outside the control's minimum and maximum throws.
-                    valueUpDown.Value = (decimal)record.bpg();
+                    valueUpDown.Value = (decimal)record.Value();
                 }
-                if (options.__n56999cb25f58a553cbba9ea1()) {
-                    optionCheckBox.Checked = record.gxs();
+                if (options.IsFeatureThree()) {
+                    optionCheckBox.Checked = record.Option();
                 }
             }
         }
@@ -141,15 +141,15 @@ public sealed class SettingsControl : UserControl
     private void ApplySettings()
     {
         if (record != null) {
-            if (options.__n46bf81321681bca263398a6a()) {
-                record.bpf((int)valueComboBox.SelectedValue);
+            if (options.IsFeatureOne()) {
+                record.Choice((int)valueComboBox.SelectedValue);
             }
-            if (options.__n24713b6c9d48f4b69acdc99d()) {
+            if (options.IsFeatureTwo()) {
                 // The cast truncates any fraction toward zero.
-                record.bpg((int)valueUpDown.Value);
+                record.Value((int)valueUpDown.Value);
             }
-            if (options.__n56999cb25f58a553cbba9ea1()) {
-                record.bpe(optionCheckBox.Checked);
+            if (options.IsFeatureThree()) {
+                record.Option(optionCheckBox.Checked);
             }
         }
     }
@@ -180,10 +180,10 @@ public sealed class SettingsControl : UserControl
         comboLabel.Anchor = AnchorStyles.Right;
         comboLabel.AutoSize = true;
         comboLabel.Location = new System.Drawing.Point(39, 27);
-        comboLabel.Name = StringTable.ekv(-531566349);
+        comboLabel.Name = StringTable.Get(-531566349);
         comboLabel.Size = new System.Drawing.Size(53, 12);
         comboLabel.TabIndex = 0;
-        comboLabel.Text = StringTable.ekv(-531569131);
+        comboLabel.Text = StringTable.Get(-531569131);
         // 
         // layoutPanel
         // 
@@ -202,7 +202,7 @@ public sealed class SettingsControl : UserControl
         layoutPanel.Controls.Add(optionCheckBox, 1, 3);
         layoutPanel.Dock = DockStyle.Fill;
         layoutPanel.Location = new System.Drawing.Point(0, 21);
-        layoutPanel.Name = StringTable.ekv(-531571942);
+        layoutPanel.Name = StringTable.Get(-531571942);
         layoutPanel.RowCount = 5;
         layoutPanel.RowStyles.Add(new RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
         layoutPanel.RowStyles.Add(new RowStyle());
@@ -218,17 +218,17 @@ public sealed class SettingsControl : UserControl
         valueLabel.Anchor = AnchorStyles.Right;
         valueLabel.AutoSize = true;
         valueLabel.Location = new System.Drawing.Point(39, 53);
-        valueLabel.Name = StringTable.ekv(-531568971);
+        valueLabel.Name = StringTable.Get(-531568971);
         valueLabel.Size = new System.Drawing.Size(53, 12);
         valueLabel.TabIndex = 6;
-        valueLabel.Text = StringTable.ekv(-531568982);
+        valueLabel.Text = StringTable.Get(-531568982);
         // 
         // valueComboBox
         // 
         valueComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         valueComboBox.FormattingEnabled = true;
         valueComboBox.Location = new System.Drawing.Point(98, 23);
-        valueComboBox.Name = StringTable.ekv(-531566366);
+        valueComboBox.Name = StringTable.Get(-531566366);
         valueComboBox.Size = new System.Drawing.Size(146, 20);
         valueComboBox.TabIndex = 7;
         // 
@@ -240,7 +240,7 @@ public sealed class SettingsControl : UserControl
         valueUpDown.Maximum = new decimal(new int[] { 5100, 0, 0, 0 });
         valueUpDown.MaximumText = null;
         valueUpDown.MinimumText = null;
-        valueUpDown.Name = StringTable.ekv(-531569033);
+        valueUpDown.Name = StringTable.Get(-531569033);
         valueUpDown.Size = new System.Drawing.Size(146, 21);
         valueUpDown.TabIndex = 3;
         valueUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
@@ -251,22 +251,22 @@ public sealed class SettingsControl : UserControl
         optionCheckBox.AutoSize = true;
         optionCheckBox.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
         optionCheckBox.Location = new System.Drawing.Point(20, 76);
-        optionCheckBox.Name = StringTable.ekv(-531569061);
+        optionCheckBox.Name = StringTable.Get(-531569061);
         optionCheckBox.Size = new System.Drawing.Size(72, 16);
         optionCheckBox.TabIndex = 9;
-        optionCheckBox.Text = StringTable.ekv(-531569082);
+        optionCheckBox.Text = StringTable.Get(-531569082);
         optionCheckBox.UseVisualStyleBackColor = true;
         // 
         // titleLabel
         // 
         titleLabel.BackColor = System.Drawing.Color.Silver;
         titleLabel.Dock = DockStyle.Top;
-        titleLabel.Font = new System.Drawing.Font(StringTable.ekv(-531571474), 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
+        titleLabel.Font = new System.Drawing.Font(StringTable.Get(-531571474), 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
         titleLabel.Location = new System.Drawing.Point(0, 0);
-        titleLabel.Name = StringTable.ekv(-531571485);
+        titleLabel.Name = StringTable.Get(-531571485);
         titleLabel.Size = new System.Drawing.Size(265, 21);
         titleLabel.TabIndex = 3;
-        titleLabel.Text = StringTable.ekv(-531566451);
+        titleLabel.Text = StringTable.Get(-531566451);
         titleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         // 
         // SettingsControl
@@ -275,7 +275,7 @@ public sealed class SettingsControl : UserControl
         AutoScaleMode = AutoScaleMode.Font;
         Controls.Add(layoutPanel);
         Controls.Add(titleLabel);
-        Name = StringTable.ekv(-531566402);
+        Name = StringTable.Get(-531566402);
         Size = new System.Drawing.Size(265, 142);
         Load += new System.EventHandler(ControlLoad);
         Validated += new System.EventHandler(ControlValidated);

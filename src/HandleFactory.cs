@@ -1,0 +1,9 @@
+internal abstract class HandleFactory
+{
+    public abstract DisplayMode Create();
+}
+
+internal enum DisplayMode
+{
+    Buffer
+}

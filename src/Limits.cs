@@ -1,0 +1,4 @@
+internal static class Limits
+{
+    public const int MaxNameLength = 16;
+}

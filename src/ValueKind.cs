@@ -1,0 +1,27 @@
+internal enum ValueKind
+{
+    Boolean,
+    SByte,
+    Byte,
+    Short,
+    UShort,
+    Int,
+    UInt,
+    Long,
+    ULong,
+    Float,
+    Double,
+    Decimal,
+    IntPtr,
+    UIntPtr,
+    Enum,
+    String,
+    DateTime,
+    Object,
+    Array,
+    ArrayElement,
+    Struct,
+    Reference,
+    Null,
+    Void
+}
