@@ -318,6 +318,7 @@ public sealed class ItemCollection : CollectionBase
             return;
         }
         InnerList.Remove(a);
+        a.SetCollection(null);
     }
 
     public void Replace(Context a, Context replacement)
@@ -326,7 +327,8 @@ public sealed class ItemCollection : CollectionBase
         {
             return;
         }
-        InnerList.Remove(a);
+        replacement.Release();
+        Detach(a);
         replacement.SetCollection(this);
         InnerList.Add(replacement);
     }

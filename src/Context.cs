@@ -85,7 +85,6 @@ public sealed class Context
         if (collection != null)
         {
             collection.Detach(this);
-            collection = null;
         }
     }
 }

@@ -110,6 +110,37 @@ public class CollectionTests
     }
 
     [Fact]
+    public void RemovedAndReplacedItemsLoseTheirLinkToTheList()
+    {
+        NamingPolicy policy = new NamingPolicy("00", 10, 10, true);
+        ItemCollection a = new ItemOwner(policy, 5).Items();
+        for (int i = 0; i < 3; i++)
+        {
+            a.Add(a.CreateItem());
+        }
+        Context removed = a[1];
+        a.RemoveItemAt(1);
+        Assert.Null(removed.Collection());
+        Assert.True(a.Add(removed));
+        Assert.Equal(new[] { "01", "03", "02" }, a.Cast<Context>().Select(c => c.Name()));
+
+        policy = new NamingPolicy("00", 10, 10, true);
+        a = new ItemOwner(policy, 5).Items();
+        ItemCollection b = new ItemOwner(policy, 5).Items();
+        a.Add(a.CreateItem());
+        a.Add(a.CreateItem());
+        b.Add(b.CreateItem());
+        Context first = a[0];
+        Context other = b[2];
+        a.Replace(first, other);
+        Assert.Equal(new[] { "02", "03" }, a.Cast<Context>().Select(c => c.Name()));
+        Assert.Equal(0, b.Count);
+        Assert.Null(first.Collection());
+        Assert.True(a.Add(first));
+        Assert.Equal(new[] { "02", "03", "01" }, a.Cast<Context>().Select(c => c.Name()));
+    }
+
+    [Fact]
     public void NamesInUseGetAUniqueNameWithinTheLengthLimit()
     {
         NamingPolicy policy = new NamingPolicy("00", 10, 10, true);
