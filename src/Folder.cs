@@ -134,8 +134,7 @@ public sealed class Folder:IComparable
             // A non-Folder or null argument makes this folder sort after it.
             return 1;
         }
-        // Throws NullReferenceException when this folder's Name is still null, as it is after
-        // construction.
-        return this.Name.CompareTo(other.Name);
+        // A null Name, as after construction, sorts before every other name.
+        return string.Compare(this.Name, other.Name);
     }
 }

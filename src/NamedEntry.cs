@@ -239,9 +239,8 @@ public sealed class NamedEntry : IComparable
         NamedEntry other = obj as NamedEntry;
         if (other != null)
         {
-            // Throws NullReferenceException when this entry's Name is null; a non-entry argument
-            // sorts before this one.
-            return Name.CompareTo(other.Name);
+            // A null Name sorts before every other name; a non-entry argument sorts before this one.
+            return string.Compare(Name, other.Name);
         }
         else
         {

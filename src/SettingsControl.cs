@@ -53,6 +53,7 @@ public sealed class SettingsControl : UserControl
     private void ControlLoad(object sender, EventArgs e)
     {
         RefreshTitle();
+        RefreshNumber();
     }
 
     /// <summary>
@@ -111,7 +112,7 @@ public sealed class SettingsControl : UserControl
             var func = new MethodInvoker(RefreshNumber);
             Invoke(func); return;
         }
-        // Without a handle the controls keep their old values until the record is set again.
+        // Without a handle the controls keep their old values until Load calls this again.
         if (IsHandleCreated) {
             if (record != null) {
                 titleLabel.Text = record.Name();
@@ -141,7 +142,7 @@ public sealed class SettingsControl : UserControl
     private void ApplySettings()
     {
         if (record != null) {
-            if (options.IsFeatureOne()) {
+            if (options.IsFeatureOne() && valueComboBox.SelectedValue != null) {
                 record.Choice((int)valueComboBox.SelectedValue);
             }
             if (options.IsFeatureTwo()) {

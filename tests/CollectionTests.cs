@@ -366,6 +366,12 @@ public class CollectionTests
         Assert.Equal(ascending, codes.ToList().Select(i => i.GetSlot()));
         Assert.Equal(new[] { 2, 1, 0 }, folders.ToList().Select(i => i.ID));
         Assert.Equal(new[] { 2, 1, 0 }, named.GetAllButLast().Select(i => i.ID));
+        folders.FindById(1).Name = null;
+        named.FindById(1).Name = null;
+        folders.Sort();
+        named.SortItems();
+        Assert.Equal(new[] { 1, 2, 0 }, folders.ToList().Select(i => i.ID));
+        Assert.Equal(new[] { 1, 2, 0 }, named.GetAllButLast().Select(i => i.ID));
 
         NamingPolicy policy = new NamingPolicy("00", 10, 10, true);
         ItemCollection items = new ItemOwner(policy, 5).Items();

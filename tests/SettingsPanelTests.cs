@@ -53,17 +53,31 @@ public class SettingsPanelTests
     }
 
     [Fact]
-    public void SetRecordDrawsNothingBeforeTheHandleExists()
+    public void ARecordSetBeforeTheHandleExistsIsDrawnOnLoad()
     {
         DataContext context = new DataContext();
         SettingsRecord record = new SettingsRecord("07");
         record.Value(500);
-        using (SettingsControl panel = new SettingsControl(ref context))
+        using (Form form = new Form())
         {
+            SettingsControl panel = new SettingsControl(ref context);
+            TextBox other = new TextBox();
+            form.Controls.Add(other);
             panel.SetRecord(record);
             Assert.Same(record, panel.GetRecord());
             Assert.Equal(100m, Find<ExNumericUpDown>(panel).Value);
             Assert.NotEqual("07", panel.Controls.OfType<Label>().Single().Text);
+
+            form.Controls.Add(panel);
+            form.Show();
+            Application.DoEvents();
+            Assert.Equal(500m, Find<ExNumericUpDown>(panel).Value);
+            Assert.Equal("07", panel.Controls.OfType<Label>().Single().Text);
+            Find<ExNumericUpDown>(panel).Focus();
+            Application.DoEvents();
+            other.Focus();
+            Application.DoEvents();
+            Assert.Equal(500, record.Value());
         }
     }
 
