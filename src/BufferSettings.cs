@@ -7,8 +7,7 @@ internal sealed class BufferSettings : HandleFactory {
 
 	public int GetCapacity()
 	{
-		BufferSettings settings = this;
-		return settings.capacity;
+		return this.capacity;
 	}
 
 	public void SetCapacity(int value)
@@ -20,8 +19,7 @@ internal sealed class BufferSettings : HandleFactory {
 
 	public int GetLevel()
 	{
-		BufferSettings settings = this;
-		return settings.level;
+		return this.level;
 	}
 
 	public void SetLevel(int value)

@@ -14,20 +14,19 @@ public class FeatureGate
     /// </summary>
     public virtual bool HasAnyFeature()
     {
-        FeatureGate MMFieldItem = this;
         if (
-            MMFieldItem.HasFeatureOne()
+            HasFeatureOne()
 
-            || MMFieldItem.HasFeatureTwo()
+            || HasFeatureTwo()
 
-            || MMFieldItem.HasFeatureThree()
+            || HasFeatureThree()
 
             )
         {
             return true;
         }
 
-        if (MMFieldItem.HasFeatureFour() || MMFieldItem.HasFeatureFive() || MMFieldItem.HasFeatureSix()
+        if (HasFeatureFour() || HasFeatureFive() || HasFeatureSix()
             )
         {
             return true;
@@ -68,20 +67,19 @@ public class FeatureGate
     /// </summary>
     public virtual bool HasAnyAlternate()
     {
-        FeatureGate sdm = this;
         if (
-            sdm.HasAlternateOne()
+            HasAlternateOne()
 
-            || sdm.HasAlternateTwo()
+            || HasAlternateTwo()
 
-            || sdm.HasAlternateThree()
+            || HasAlternateThree()
 
             )
         {
             return true;
         }
 
-        if (sdm.HasAlternateFour() || sdm.HasAlternateFive() || sdm.HasAlternateSix()
+        if (HasAlternateFour() || HasAlternateFive() || HasAlternateSix()
             )
         {
 
@@ -90,7 +88,7 @@ public class FeatureGate
         }
 
 
-        return sdm.HasAlternateSeven();
+        return HasAlternateSeven();
     }
     public virtual bool HasAlternateOne()
     {
