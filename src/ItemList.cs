@@ -9,31 +9,31 @@ using System.Linq;
 /// </summary>
 public sealed class ItemList : CollectionBase
 {
-    private string intelcode;
-    private int nMaxConfigLen;
-    public ItemList(string intelcode, int nMaxConfigLen)
+    private string name;
+    private int maxCount;
+    public ItemList(string name, int maxCount)
     {
-        this.SetName(intelcode);
-        this.SetMaxCount(nMaxConfigLen);
+        this.SetName(name);
+        this.SetMaxCount(maxCount);
     }
 
     public string GetName()
     {
-        return this.intelcode;
+        return this.name;
     }
 
     protected void SetName(string value)
     {
-        this.intelcode = value;
+        this.name = value;
     }
 
     public int GetMaxCount()
     {
-        return this.nMaxConfigLen;
+        return this.maxCount;
     }
     protected void SetMaxCount(int value)
     {
-        this.nMaxConfigLen = value;
+        this.maxCount = value;
     }
 
     /// <summary>

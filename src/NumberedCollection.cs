@@ -137,10 +137,7 @@ public sealed class NumberedCollection : CollectionBase
 		return null;
 	}
 
-	/// <summary>
-	/// Despite the name, this returns every item as a new list.
-	/// </summary>
-	public List<NamedEntry> GetAllButLast()
+	public List<NamedEntry> ToList()
 	{
 		List<NamedEntry> list = new List<NamedEntry>();
 		foreach (NamedEntry entry in base.InnerList)

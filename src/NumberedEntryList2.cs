@@ -9,10 +9,10 @@ public sealed class NumberedEntryList2 : CollectionBase
     string format;
     int capacity;
 
-    public NumberedEntryList2(string format, int length)
+    public NumberedEntryList2(string format, int capacity)
     {
         this.format = format;
-        capacity = length;
+        this.capacity = capacity;
         InnerList.Clear();
     }
 
@@ -64,8 +64,8 @@ public sealed class NumberedEntryList2 : CollectionBase
 
     public bool NameExists(string value)
     {
-        foreach (NamedEntry2 args in InnerList) {
-            if (string.Equals(args.Name(), value)) {
+        foreach (NamedEntry2 entry in InnerList) {
+            if (string.Equals(entry.Name(), value)) {
                 return true;
             }
         }
@@ -74,8 +74,8 @@ public sealed class NumberedEntryList2 : CollectionBase
 
     public bool NumberExists(int id)
     {
-        foreach (NamedEntry2 args in InnerList) {
-            if (args.Id().Equals(id)) {
+        foreach (NamedEntry2 entry in InnerList) {
+            if (entry.Id().Equals(id)) {
                 return true;
             }
         }
@@ -84,8 +84,8 @@ public sealed class NumberedEntryList2 : CollectionBase
 
     public bool ContainsKey(string value)
     {
-        foreach (NamedEntry2 args in InnerList) {
-            if (args.Key().Equals(value)) {
+        foreach (NamedEntry2 entry in InnerList) {
+            if (entry.Key().Equals(value)) {
                 return true;
             }
         }
@@ -94,9 +94,9 @@ public sealed class NumberedEntryList2 : CollectionBase
 
     public NamedEntry2 FindByName(string value)
     {
-        foreach (NamedEntry2 args in InnerList) {
-            if (args.Name().Equals(value)) {
-                return args;
+        foreach (NamedEntry2 entry in InnerList) {
+            if (entry.Name().Equals(value)) {
+                return entry;
             }
         }
         return null;
@@ -104,9 +104,9 @@ public sealed class NumberedEntryList2 : CollectionBase
 
     public NamedEntry2 FindById(int id)
     {
-        foreach (NamedEntry2 args in InnerList) {
-            if (args.Id().Equals(id)) {
-                return args;
+        foreach (NamedEntry2 entry in InnerList) {
+            if (entry.Id().Equals(id)) {
+                return entry;
             }
         }
         return null;
@@ -115,8 +115,8 @@ public sealed class NumberedEntryList2 : CollectionBase
     public List<NamedEntry2> ToList()
     {
         var list = new List<NamedEntry2>();
-        foreach (NamedEntry2 args in InnerList) {
-            list.Add(args);
+        foreach (NamedEntry2 entry in InnerList) {
+            list.Add(entry);
         }
         return list;
     }
@@ -126,8 +126,8 @@ public sealed class NumberedEntryList2 : CollectionBase
         List<KeyValuePair<int, string>> list = new List<KeyValuePair<int, string>>();
         // Number 255 heads the list as a fixed extra choice before the stored entries.
         list.Add(new KeyValuePair<int, string>(255, Strings.GetText(1824)));
-        foreach (NamedEntry2 args in InnerList) {
-            list.Add(new KeyValuePair<int, string>(args.Id(), args.Name()));
+        foreach (NamedEntry2 entry in InnerList) {
+            list.Add(new KeyValuePair<int, string>(entry.Id(), entry.Name()));
         }
         return list;
     }
@@ -138,8 +138,8 @@ public sealed class NumberedEntryList2 : CollectionBase
         if (Count > 1) InnerList.Sort();
     }
 
-    public void RemoveEntry(NamedEntry2 args)
+    public void RemoveEntry(NamedEntry2 entry)
     {
-        InnerList.Remove(args);
+        InnerList.Remove(entry);
     }
 }

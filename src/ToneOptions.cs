@@ -32,9 +32,9 @@ public abstract class ToneOptions
 
 		toneList.AddRange(listCTCS);
 
-		foreach (string required in listDCS)
+		foreach (string code in listDCS)
 		{
-			toneList.Add("D" + required + "N");
+			toneList.Add("D" + code + "N");
 		}
 
 		if (InvertEnable)
@@ -60,8 +60,8 @@ public abstract class ToneOptions
 
 		else
 		{
-			double d1 = 0.0;
-			int ij = 0;
+			double frequency = 0.0;
+			int code = 0;
 
 			name = name.ToUpper();
 			if (name.StartsWith("D", true, null) && name.EndsWith("N", true, null))
@@ -71,8 +71,8 @@ public abstract class ToneOptions
 				name = name.Trim(new char[] { 'D', 'd', 'N', 'n' });
 				try
 				{
-					ij = System.Convert.ToInt32(name);
-					name = "D" + ij.ToString(StringTable.Get(-531578817)) + "N";
+					code = System.Convert.ToInt32(name);
+					name = "D" + code.ToString(StringTable.Get(-531578817)) + "N";
 
 
 					// DCS codes are octal, so a digit 8 or 9 swaps the result for a fixed string.
@@ -93,8 +93,8 @@ public abstract class ToneOptions
 				name = name.Trim(new char[] { 'D', 'd', 'I', 'i' });
 				try
 				{
-					ij = System.Convert.ToInt32(name);
-					name = "D" + ij.ToString(StringTable.Get(-531578817)) + "I";
+					code = System.Convert.ToInt32(name);
+					name = "D" + code.ToString(StringTable.Get(-531578817)) + "I";
 
 					if ((name.IndexOf('8') >= 0 || name.IndexOf('9') >= 0))
 					{
@@ -111,18 +111,18 @@ public abstract class ToneOptions
 			{
 				try
 				{
-					d1 = System.Convert.ToDouble(name);
+					frequency = System.Convert.ToDouble(name);
 					// A CTCSS value is clamped to 60.0–260.0 and written with one decimal, so
 					// "300" becomes "260.0" and "67" becomes "67.0".
-					if (d1 > 260.0)
+					if (frequency > 260.0)
 					{
-						d1 = 260.0;
+						frequency = 260.0;
 					}
-					else if (d1 < 60.0)
+					else if (frequency < 60.0)
 					{
-						d1 = 60.0;
+						frequency = 60.0;
 					}
-					name = d1.ToString("0.0");
+					name = frequency.ToString("0.0");
 				}
 				catch
 				{
@@ -240,10 +240,10 @@ public abstract class ToneOptions
 				// For CTCSS the tenths digit and the units digit make byte 0, and the digits
 				// before the units make byte 1. This needs the one-decimal form from
 				// NormalizeTone; "67.0" gives byte 0 = 0x70 and byte 1 built from "6".
-				string word = code.Substring(code.Length - 3, 1) + code.Substring(code.Length - 1, 1);
-				result[0] = byte.Parse(word, NumberStyles.AllowHexSpecifier);
-				string index = StringTable.Get(-531577569) + code.Substring(0, code.Length - 3);
-				result[1] = byte.Parse(index, NumberStyles.AllowHexSpecifier);
+				string lowDigits = code.Substring(code.Length - 3, 1) + code.Substring(code.Length - 1, 1);
+				result[0] = byte.Parse(lowDigits, NumberStyles.AllowHexSpecifier);
+				string highDigits = StringTable.Get(-531577569) + code.Substring(0, code.Length - 3);
+				result[1] = byte.Parse(highDigits, NumberStyles.AllowHexSpecifier);
 			}
 		}
 		return result;

@@ -177,7 +177,7 @@ public class CollectionTests
         Assert.Equal("03", entries.FindById(2).Name);
         Assert.Equal(0, entries.FindByName("Zone").ID);
         Assert.Same(entries, entries.FindByName("Zone").Owner());
-        Assert.Equal(2, entries.GetAllButLast().Count);
+        Assert.Equal(2, entries.ToList().Count);
     }
 
     [Fact]
@@ -365,13 +365,13 @@ public class CollectionTests
         Assert.Equal(ascending, entries.ToList().Select(i => i.Id()));
         Assert.Equal(ascending, codes.ToList().Select(i => i.GetSlot()));
         Assert.Equal(new[] { 2, 1, 0 }, folders.ToList().Select(i => i.ID));
-        Assert.Equal(new[] { 2, 1, 0 }, named.GetAllButLast().Select(i => i.ID));
+        Assert.Equal(new[] { 2, 1, 0 }, named.ToList().Select(i => i.ID));
         folders.FindById(1).Name = null;
         named.FindById(1).Name = null;
         folders.Sort();
         named.SortItems();
         Assert.Equal(new[] { 1, 2, 0 }, folders.ToList().Select(i => i.ID));
-        Assert.Equal(new[] { 1, 2, 0 }, named.GetAllButLast().Select(i => i.ID));
+        Assert.Equal(new[] { 1, 2, 0 }, named.ToList().Select(i => i.ID));
 
         NamingPolicy policy = new NamingPolicy("00", 10, 10, true);
         ItemCollection items = new ItemOwner(policy, 5).Items();
