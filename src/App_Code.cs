@@ -8,11 +8,11 @@ public sealed class ItemCollection : CollectionBase
 {
     private ItemOwner host;
 
-    public ItemCollection(ItemOwner a)
+    public ItemCollection(ItemOwner owner)
     {
-        if (a != null)
+        if (owner != null)
         {
-            SetHost(a);
+            SetHost(owner);
         }
         else
         {
@@ -25,7 +25,7 @@ public sealed class ItemCollection : CollectionBase
         return host;
     }
 
-    public void SetHost(ItemOwner a) => host = a;
+    public void SetHost(ItemOwner owner) => host = owner;
 
     public NamingPolicy GetPolicy()
     {
@@ -36,17 +36,17 @@ public sealed class ItemCollection : CollectionBase
         return Host().Policy();
     }
 
-    public Context this[int a]
+    public Context this[int number]
     {
         get
         {
-            return FindByNumber(a);
+            return FindByNumber(number);
         }
     }
 
-    public Context GetByName(string a)
+    public Context GetByName(string name)
     {
-        return FindByName(a);
+        return FindByName(name);
     }
 
     public Context CreateItem()
@@ -103,7 +103,7 @@ public sealed class ItemCollection : CollectionBase
         return 0;
     }
 
-    public string MakeUniqueName(string a)
+    public string MakeUniqueName(string baseName)
     {
         int counter = 1;
         while (true)
@@ -116,7 +116,7 @@ public sealed class ItemCollection : CollectionBase
             // Limits.MaxNameLength, so a long base loses its tail rather than the counter. For
             // example, with a limit of 16 and a suffix of length 3, a 20-character base keeps its
             // first 13 characters.
-            string name = Strings.Truncate(a, Limits.MaxNameLength - suffix.Length) + suffix;
+            string name = Strings.Truncate(baseName, Limits.MaxNameLength - suffix.Length) + suffix;
             if (!GetPolicy().NameInUse(name))
             {
                 return name;
@@ -125,9 +125,9 @@ public sealed class ItemCollection : CollectionBase
         }
     }
 
-    public bool AddItem(object a)
+    public bool AddItem(object value)
     {
-        Context item = a as Context;
+        Context item = value as Context;
         if (item == null)
         {
             return false;
@@ -135,13 +135,13 @@ public sealed class ItemCollection : CollectionBase
         return Add(item);
     }
 
-    public bool Add(Context a)
+    public bool Add(Context item)
     {
-        if (a != null)
+        if (item != null)
         {
             // An item already in this collection is reported as added without being inserted a
             // second time.
-            if (a.Collection() == this)
+            if (item.Collection() == this)
             {
                 return true;
             }
@@ -149,48 +149,48 @@ public sealed class ItemCollection : CollectionBase
             // repeat and ids are unique only if nothing has been removed.
             if (GetPolicy() == null)
             {
-                a.Release();
-                a.SetNumber(0);
-                a.SetId(InnerList.Count + 1);
-                a.SetCollection(this);
-                InnerList.Add(a);
+                item.Release();
+                item.SetNumber(0);
+                item.SetId(InnerList.Count + 1);
+                item.SetCollection(this);
+                InnerList.Add(item);
             }
-            else if (a.Policy() == GetPolicy())
+            else if (item.Policy() == GetPolicy())
             {
                 if (!Host().CanAdd())
                 {
                     return false;
                 }
-                a.Release();
-                a.SetId(FirstFreeId());
-                a.SetCollection(this);
-                InnerList.Add(a);
+                item.Release();
+                item.SetId(FirstFreeId());
+                item.SetCollection(this);
+                InnerList.Add(item);
             }
             else if (Host().CanAdd() && GetPolicy().AcceptsForeign())
             {
-                a.Release();
-                if (GetPolicy().IndexInUse(a.Number()))
+                item.Release();
+                if (GetPolicy().IndexInUse(item.Number()))
                 {
-                    a.SetNumber(FirstFreeIndex());
+                    item.SetNumber(FirstFreeIndex());
                 }
                 // An id of 0 is treated as unset, since valid ids start at 1.
-                if (a.Id() == 0 || ContainsId(a.Id()))
+                if (item.Id() == 0 || ContainsId(item.Id()))
                 {
-                    a.SetId(FirstFreeId());
+                    item.SetId(FirstFreeId());
                 }
                 // The name is filled in before the clash check so that a generated name is also
                 // made unique.
-                if (string.IsNullOrEmpty(a.Name()))
+                if (string.IsNullOrEmpty(item.Name()))
                 {
-                    int number = a.Number() + 1;
-                    a.SetName(number.ToString(Host().Policy().NumberFormat()));
+                    int number = item.Number() + 1;
+                    item.SetName(number.ToString(Host().Policy().NumberFormat()));
                 }
-                if (GetPolicy().NameInUse(a.Name()))
+                if (GetPolicy().NameInUse(item.Name()))
                 {
-                    a.SetName(MakeUniqueName(a.Name()));
+                    item.SetName(MakeUniqueName(item.Name()));
                 }
-                a.SetCollection(this);
-                InnerList.Add(a);
+                item.SetCollection(this);
+                InnerList.Add(item);
             }
             else
             {
@@ -201,11 +201,11 @@ public sealed class ItemCollection : CollectionBase
         return false;
     }
 
-    public bool HasNumber(int a)
+    public bool HasNumber(int number)
     {
         foreach (Context item in InnerList)
         {
-            if (item.Number().Equals(a))
+            if (item.Number().Equals(number))
             {
                 return true;
             }
@@ -213,11 +213,11 @@ public sealed class ItemCollection : CollectionBase
         return false;
     }
 
-    public bool ContainsId(int a)
+    public bool ContainsId(int id)
     {
         foreach (Context item in InnerList)
         {
-            if (item.Id().Equals(a))
+            if (item.Id().Equals(id))
             {
                 return true;
             }
@@ -225,11 +225,11 @@ public sealed class ItemCollection : CollectionBase
         return false;
     }
 
-    public bool ContainsName(string a)
+    public bool ContainsName(string name)
     {
         foreach (Context item in InnerList)
         {
-            if (item.Name().Equals(a))
+            if (item.Name().Equals(name))
             {
                 return true;
             }
@@ -237,16 +237,16 @@ public sealed class ItemCollection : CollectionBase
         return false;
     }
 
-    public int IndexOfItem(Context a)
+    public int IndexOfItem(Context item)
     {
-        return InnerList.IndexOf(a);
+        return InnerList.IndexOf(item);
     }
 
-    private Context FindByNumber(int a)
+    private Context FindByNumber(int number)
     {
         foreach (Context item in InnerList)
         {
-            if (item.Number().Equals(a))
+            if (item.Number().Equals(number))
             {
                 return item;
             }
@@ -254,11 +254,11 @@ public sealed class ItemCollection : CollectionBase
         return null;
     }
 
-    public Context GetById(int a)
+    public Context GetById(int id)
     {
         foreach (Context item in InnerList)
         {
-            if (item.Id().Equals(a))
+            if (item.Id().Equals(id))
             {
                 return item;
             }
@@ -266,11 +266,11 @@ public sealed class ItemCollection : CollectionBase
         return null;
     }
 
-    private Context FindByName(string a)
+    private Context FindByName(string name)
     {
         foreach (Context item in InnerList)
         {
-            if (item.Name().Equals(a))
+            if (item.Name().Equals(name))
             {
                 return item;
             }
@@ -299,9 +299,9 @@ public sealed class ItemCollection : CollectionBase
     /// <summary>
     /// The argument is looked up as an entry number, not as a list position, through the indexer.
     /// </summary>
-    public void RemoveItemAt(int a)
+    public void RemoveItemAt(int number)
     {
-        Context item = this[a];
+        Context item = this[number];
         if (item != null)
         {
             if (Host() != null)
@@ -311,34 +311,34 @@ public sealed class ItemCollection : CollectionBase
         }
     }
 
-    public void Detach(Context a)
+    public void Detach(Context item)
     {
-        if (a == null)
+        if (item == null)
         {
             return;
         }
-        InnerList.Remove(a);
-        a.SetCollection(null);
+        InnerList.Remove(item);
+        item.SetCollection(null);
     }
 
-    public void Replace(Context a, Context replacement)
+    public void Replace(Context item, Context replacement)
     {
         if (replacement == null)
         {
             return;
         }
         replacement.Release();
-        Detach(a);
+        Detach(item);
         replacement.SetCollection(this);
         InnerList.Add(replacement);
     }
 
     private sealed class NameComparer : IComparer
     {
-        public int Compare(object a, object b)
+        public int Compare(object first, object second)
         {
-            Context left = a as Context;
-            Context right = b as Context;
+            Context left = first as Context;
+            Context right = second as Context;
             if (left != null && right != null)
             {
                 return left.Name().CompareTo(right.Name());
@@ -355,10 +355,10 @@ public sealed class ItemCollection : CollectionBase
 
     private sealed class IdComparer : IComparer
     {
-        public int Compare(object a, object b)
+        public int Compare(object first, object second)
         {
-            Context left = a as Context;
-            Context right = b as Context;
+            Context left = first as Context;
+            Context right = second as Context;
             if (left != null && right != null)
             {
                 // Entries with equal ids are ordered by number so the order among them is fixed.
@@ -411,14 +411,14 @@ public sealed class CappedCollection : CollectionBase
         return firstNumber;
     }
 
-    public bool TryAdd(Folder a)
+    public bool TryAdd(Folder folder)
     {
         try
         {
             if (HasRoom())
             {
-                int id = a.ID;
-                string name = a.Name;
+                int id = folder.ID;
+                string name = folder.Name;
                 if (ContainsId(id))
                 {
                     // Replacement ids are searched from 0 upward, unlike ItemCollection, where ids
@@ -453,12 +453,12 @@ public sealed class CappedCollection : CollectionBase
                         }
                     }
                 }
-                a.ID = id;
-                a.Name = name;
+                folder.ID = id;
+                folder.Name = name;
                 // The folder is linked to this collection before insertion. Any exception from the
                 // folder or the format is swallowed, and the method then returns false.
-                a.SetPolicy(this);
-                InnerList.Add(a);
+                folder.SetPolicy(this);
+                InnerList.Add(folder);
                 return true;
             }
         }
@@ -468,11 +468,11 @@ public sealed class CappedCollection : CollectionBase
         return false;
     }
 
-    public bool ContainsName(string a)
+    public bool ContainsName(string name)
     {
         foreach (Folder item in InnerList)
         {
-            if (item.Name.Equals(a))
+            if (item.Name.Equals(name))
             {
                 return true;
             }
@@ -480,11 +480,11 @@ public sealed class CappedCollection : CollectionBase
         return false;
     }
 
-    public bool ContainsId(int a)
+    public bool ContainsId(int id)
     {
         foreach (Folder item in InnerList)
         {
-            if (item.ID.Equals(a))
+            if (item.ID.Equals(id))
             {
                 return true;
             }
@@ -492,11 +492,11 @@ public sealed class CappedCollection : CollectionBase
         return false;
     }
 
-    public Folder FindByName(string a)
+    public Folder FindByName(string name)
     {
         foreach (Folder item in InnerList)
         {
-            if (item.Name.Equals(a))
+            if (item.Name.Equals(name))
             {
                 return item;
             }
@@ -504,11 +504,11 @@ public sealed class CappedCollection : CollectionBase
         return null;
     }
 
-    public Folder FindById(int a)
+    public Folder FindById(int id)
     {
         foreach (Folder item in InnerList)
         {
-            if (item.ID.Equals(a))
+            if (item.ID.Equals(id))
             {
                 return item;
             }
@@ -518,12 +518,12 @@ public sealed class CappedCollection : CollectionBase
 
     public List<Folder> ToList()
     {
-        List<Folder> a = new List<Folder>();
+        List<Folder> list = new List<Folder>();
         foreach (Folder item in InnerList)
         {
-            a.Add(item);
+            list.Add(item);
         }
-        return a;
+        return list;
     }
 
     public void Sort()
@@ -537,8 +537,8 @@ public sealed class CappedCollection : CollectionBase
         InnerList.Sort();
     }
 
-    public void RemoveEntry(Folder a)
+    public void RemoveEntry(Folder folder)
     {
-        InnerList.Remove(a);
+        InnerList.Remove(folder);
     }
 }

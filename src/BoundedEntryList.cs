@@ -59,7 +59,7 @@ public sealed class BoundedEntryList : CollectionBase
 
     public bool ScanAll(string name)
     {
-        foreach (NumberedItem node in InnerList)
+        foreach (NumberedItem item in InnerList)
         {
         }
         return false;
@@ -67,19 +67,19 @@ public sealed class BoundedEntryList : CollectionBase
 
     public bool ContainsNumber(int number)
     {
-        foreach (NumberedItem product in InnerList)
-            if (product.GetNumber().Equals(number))
+        foreach (NumberedItem item in InnerList)
+            if (item.GetNumber().Equals(number))
                 return true;
         return false;
     }
 
     public NumberedItem FindByName(string name)
     {
-        foreach (NumberedItem b in InnerList)
+        foreach (NumberedItem item in InnerList)
         {
-            if (b.GetName().Equals(name))
+            if (item.GetName().Equals(name))
             {
-                NumberedItem node = b;
+                NumberedItem node = item;
                 return node;
             }
         }
@@ -89,11 +89,11 @@ public sealed class BoundedEntryList : CollectionBase
 
     public NumberedItem FindByNumber(int number)
     {
-        foreach (NumberedItem b in InnerList)
+        foreach (NumberedItem item in InnerList)
         {
-            if (b.GetNumber().Equals(number))
+            if (item.GetNumber().Equals(number))
             {
-                NumberedItem tmp = b;
+                NumberedItem tmp = item;
                 return tmp;
             }
         }
@@ -102,27 +102,27 @@ public sealed class BoundedEntryList : CollectionBase
 
     public List<NumberedItem> ToList()
     {
-        List<NumberedItem> arrayList = new List<NumberedItem>();
-        foreach (NumberedItem node in InnerList)
-            arrayList.Add(node);
-        return arrayList;
+        List<NumberedItem> list = new List<NumberedItem>();
+        foreach (NumberedItem item in InnerList)
+            list.Add(item);
+        return list;
     }
 
     public List<KeyValuePair<int, string>> BuildChoices(bool addFirstSpecial, bool addSecondSpecial)
     {
-        List<KeyValuePair<int, string>> arrayList = new List<KeyValuePair<int, string>>();
+        List<KeyValuePair<int, string>> choices = new List<KeyValuePair<int, string>>();
         // Special entries come before the list entries and use numbers 255 and 254.
-        if (addFirstSpecial) arrayList.Add(new KeyValuePair<int, string>(255, Strings.GetText(1824)));
-        if (addSecondSpecial) arrayList.Add(new KeyValuePair<int, string>(254, Strings.GetText(6502)));
-        foreach (NumberedItem product in InnerList)
-            arrayList.Add(new KeyValuePair<int, string>(product.GetNumber(), product.GetName()));
-        return arrayList;
+        if (addFirstSpecial) choices.Add(new KeyValuePair<int, string>(255, Strings.GetText(1824)));
+        if (addSecondSpecial) choices.Add(new KeyValuePair<int, string>(254, Strings.GetText(6502)));
+        foreach (NumberedItem item in InnerList)
+            choices.Add(new KeyValuePair<int, string>(item.GetNumber(), item.GetName()));
+        return choices;
     }
 
     public bool HasNumber(int number)
     {
-        foreach (NumberedItem product in InnerList)
-            if (product.GetNumber() == number)
+        foreach (NumberedItem item in InnerList)
+            if (item.GetNumber() == number)
                 return true;
         return false;
     }

@@ -67,13 +67,13 @@ public sealed class ItemList : CollectionBase
     /// <summary>
     /// Returns false and adds nothing when the item is null, the list is full, or any step throws.
     /// </summary>
-    public bool Add(CodeItem module)
+    public bool Add(CodeItem item)
     {
-        int maxid;
+        int slot;
 
         try
         {
-            if (module == null)
+            if (item == null)
             {
                 return false;
             }
@@ -84,34 +84,34 @@ public sealed class ItemList : CollectionBase
                 return false;
             }
 
-            maxid = module.GetSlot();
+            slot = item.GetSlot();
 
-            string name = module.GetName();
-            string tag = module.GetCode();
+            string name = item.GetName();
+            string code = item.GetCode();
 
             // A slot that is already taken is swapped for the lowest free one, so two items added
             // with the same slot end up with different slots.
-            if (this.HasSlot(maxid))
+            if (this.HasSlot(slot))
             {
-                maxid = this.FindFreeSlot();
+                slot = this.FindFreeSlot();
             }
 
             // An item without a code takes the list's name as its code.
-            if (string.IsNullOrEmpty(tag))
+            if (string.IsNullOrEmpty(code))
             {
-                tag = this.GetName();
+                code = this.GetName();
             }
 
-            module.SetSlot(maxid);
+            item.SetSlot(slot);
 
-            module.SetName(name);
-            module.SetCode(tag);
+            item.SetName(name);
+            item.SetCode(code);
 
             // The owner is set before the item goes into the list, so an item in the list always
             // points back at this list.
-            module.SetOwner(this);
+            item.SetOwner(this);
 
-            base.InnerList.Add(module);
+            base.InnerList.Add(item);
 
             return true;
         }
@@ -136,12 +136,12 @@ public sealed class ItemList : CollectionBase
         return slot;
     }
 
-    public bool HasSlot(int id)
+    public bool HasSlot(int slot)
     {
-        foreach (CodeItem eachM in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
-            int queryId = eachM.GetSlot();
-            if (queryId.Equals(id))
+            int queryId = item.GetSlot();
+            if (queryId.Equals(slot))
             {
                 return true;
             }
@@ -151,9 +151,9 @@ public sealed class ItemList : CollectionBase
 
     public bool ContainsName(string name)
     {
-        foreach (CodeItem modulee in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
-            string queryName = modulee.GetName();
+            string queryName = item.GetName();
             if (queryName == name)
             {
                 return true;
@@ -165,14 +165,14 @@ public sealed class ItemList : CollectionBase
     /// <summary>
     /// Compares with Equals, so it is case-sensitive, and an item whose code is null throws here.
     /// </summary>
-    public bool ContainsCode(string tag)
+    public bool ContainsCode(string code)
     {
         CodeItem eachM = null;
         foreach (CodeItem modulee in base.InnerList)
         {
             eachM = modulee;
             string querytag = eachM.GetCode();
-            if (querytag.Equals(tag))
+            if (querytag.Equals(code))
             {
                 return true;
             }
@@ -180,27 +180,27 @@ public sealed class ItemList : CollectionBase
         return false;
     }
 
-    public CodeItem GetBySlot(int id)
+    public CodeItem GetBySlot(int slot)
     {
-        foreach (CodeItem eachM in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
-            int queryId = eachM.GetSlot();
-            if (queryId.Equals(id))
+            int queryId = item.GetSlot();
+            if (queryId.Equals(slot))
             {
-                return eachM;
+                return item;
             }
 
         }
         return null;
     }
-    public CodeItem GetByCode(string tag)
+    public CodeItem GetByCode(string code)
     {
         CodeItem eachM = null;
         foreach (CodeItem modulee in base.InnerList)
         {
             eachM = modulee;
             string querytag = eachM.GetCode();
-            if (querytag.Equals(tag))
+            if (querytag.Equals(code))
             {
                 return eachM;
             }
@@ -210,12 +210,12 @@ public sealed class ItemList : CollectionBase
 
     public CodeItem GetByName(string name)
     {
-        foreach (CodeItem modulee in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
-            string queryName = modulee.GetName();
+            string queryName = item.GetName();
             if (queryName == name)
             {
-                return modulee;
+                return item;
             }
         }
         return null;
@@ -225,10 +225,10 @@ public sealed class ItemList : CollectionBase
     {
         int totalcount = 0;
 
-        foreach (CodeItem eachM in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
 
-            if (eachM.IsEnabled() == true)
+            if (item.IsEnabled() == true)
             {
                 totalcount = totalcount + 1;
             }
@@ -247,20 +247,20 @@ public sealed class ItemList : CollectionBase
         }
     }
 
-    public void RemoveItem(CodeItem module)
+    public void RemoveItem(CodeItem item)
     {
-        if (module != null)
+        if (item != null)
         {
-            base.InnerList.Remove(module);
+            base.InnerList.Remove(item);
         }
     }
 
     public List<CodeItem> ToList()
     {
         List<CodeItem> list = new List<CodeItem>();
-        foreach (CodeItem eachM in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
-            list.Add(eachM);
+            list.Add(item);
         }
         return list;
     }

@@ -35,49 +35,49 @@ public sealed class NumberedCollection : CollectionBase
 	/// <summary>
 	/// Returns false when full or when anything throws during the add.
 	/// </summary>
-	public bool TryAdd(NamedEntry Item)
+	public bool TryAdd(NamedEntry entry)
 	{
 		try
 		{
 			if (HasRoom())
 			{
-				int val = Item.ID;
-				string text = Item.Name;
+				int id = entry.ID;
+				string name = entry.Name;
 				// A taken id is replaced by the lowest free id from 0; if all below capacity are
-				// taken, val ends equal to capacity.
-				if (ContainsId(val))
+				// taken, id ends equal to capacity.
+				if (ContainsId(id))
 				{
-					for (val = 0; val < capacity; val++)
+					for (id = 0; id < capacity; id++)
 					{
-						if (!ContainsId(val))
+						if (!ContainsId(id))
 						{
 							break;
 						}
 					}
 				}
-				if (string.IsNullOrEmpty(text))
+				if (string.IsNullOrEmpty(name))
 				{
 					// Default names count from one, so id 0 with format "00" gives "01".
-					text = (val + 1).ToString(nameFormat);
+					name = (id + 1).ToString(nameFormat);
 				}
-				if (ContainsName(text))
+				if (ContainsName(name))
 				{
 					// Tries names for 1 through capacity; if all are taken, the last tried name is
 					// kept even though it repeats.
 					for (int i = 1; i <= capacity; i++)
 					{
-						text = i.ToString(nameFormat);
-						if (!ContainsName(text))
+						name = i.ToString(nameFormat);
+						if (!ContainsName(name))
 						{
 							break;
 						}
 					}
 				}
 				// The item's id and name are overwritten before it is stored.
-				Item.ID = val;
-				Item.Name = text;
-				Item.SetOwner(this);
-				base.InnerList.Add(Item);
+				entry.ID = id;
+				entry.Name = name;
+				entry.SetOwner(this);
+				base.InnerList.Add(entry);
 				return true;
 			}
 		}
@@ -156,8 +156,8 @@ public sealed class NumberedCollection : CollectionBase
 		}
 	}
 
-	public void RemoveItem(NamedEntry Item)
+	public void RemoveItem(NamedEntry entry)
 	{
-		base.InnerList.Remove(Item);
+		base.InnerList.Remove(entry);
 	}
 }

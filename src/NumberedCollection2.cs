@@ -52,14 +52,14 @@ public sealed class NumberedCollection2 : System.Collections.CollectionBase {
     }
 
     public bool Scan(string name) {
-        foreach (NumberedItem temp in InnerList) {
+        foreach (NumberedItem item in InnerList) {
         }
         return false;
     }
 
     public bool ContainsNumber(int number) {
-        foreach (NumberedItem temp in InnerList)
-            if (temp.GetNumber().Equals(number))
+        foreach (NumberedItem item in InnerList)
+            if (item.GetNumber().Equals(number))
                 return true;
         return false;
     }
@@ -68,56 +68,56 @@ public sealed class NumberedCollection2 : System.Collections.CollectionBase {
     /// Returns the first entry whose label matches exactly, or null when none does.
     /// </summary>
     public NumberedItem FindByName(string name) {
-        NumberedItem temp = null;
-        foreach (NumberedItem a1 in InnerList)
-            if (a1.GetName().Equals(name)) {
-                temp = a1;
+        NumberedItem result = null;
+        foreach (NumberedItem item in InnerList)
+            if (item.GetName().Equals(name)) {
+                result = item;
                 break;
             }
-        return temp;
+        return result;
     }
 
     public NumberedItem FindByNumber(int number) {
-        NumberedItem by = null;
-        foreach (NumberedItem by1 in InnerList)
-            if (by1.GetNumber().Equals(number)) {
-                by= by1;
+        NumberedItem result = null;
+        foreach (NumberedItem item in InnerList)
+            if (item.GetNumber().Equals(number)) {
+                result= item;
                 break;
             };
-        return by;
+        return result;
     }
 
     public List<NumberedItem> ToList() {
-        List<NumberedItem> temp = new List<NumberedItem>();
-        foreach (NumberedItem temp1 in InnerList)
-            temp.Add(temp1);
-        return temp;
+        List<NumberedItem> list = new List<NumberedItem>();
+        foreach (NumberedItem item in InnerList)
+            list.Add(item);
+        return list;
     }
 
     /// <summary>
     /// The two optional entries, 255 and 254, come first, before the stored entries in list order.
     /// </summary>
     public List<KeyValuePair<int, string>> BuildOptions(bool addFirstOption, bool addSecondOption) {
-        List<KeyValuePair<int, string>> temp = new System.Collections.Generic.List<KeyValuePair<int, string>>();
+        List<KeyValuePair<int, string>> options = new System.Collections.Generic.List<KeyValuePair<int, string>>();
         if (addFirstOption)
-            temp.Add(new System.Collections.Generic.KeyValuePair<int, string>(255, Strings.GetText(1824)));
+            options.Add(new System.Collections.Generic.KeyValuePair<int, string>(255, Strings.GetText(1824)));
         if (addSecondOption)
-            temp.Add(new System.Collections.Generic.KeyValuePair<int, string>(254, Strings.GetText(6502)));
+            options.Add(new System.Collections.Generic.KeyValuePair<int, string>(254, Strings.GetText(6502)));
 
 
-        foreach (NumberedItem temp1 in InnerList)
-            temp.Add(new System.Collections.Generic.KeyValuePair<int, string>(temp1.GetNumber(), temp1.GetName()));
-        return temp;
+        foreach (NumberedItem item in InnerList)
+            options.Add(new System.Collections.Generic.KeyValuePair<int, string>(item.GetNumber(), item.GetName()));
+        return options;
 
     }
     public bool HasNumber(int number) {
-        NumberedItem temp = null;
-        foreach (NumberedItem a1 in InnerList)
-            if (a1.GetNumber() == number) {
-                temp = a1;
+        NumberedItem found = null;
+        foreach (NumberedItem item in InnerList)
+            if (item.GetNumber() == number) {
+                found = item;
                 break;
             }
-        return temp != null;
+        return found != null;
     }
 
     /// <summary>
