@@ -96,8 +96,7 @@ public sealed class IdentifiedItemList : CollectionBase
     {
         foreach (KeyedItem dataItem in InnerList)
         {
-            int count = dataItem.GetIndex();
-            if (count.Equals(index)) return true;
+            if (dataItem.GetIndex().Equals(index)) return true;
         }
 
         return false;
@@ -109,9 +108,7 @@ public sealed class IdentifiedItemList : CollectionBase
         {
             if (dataItem.GetIndexString().Equals(indexString))
             {
-                KeyedItem realDataItem = dataItem;
-
-                return realDataItem;
+                return dataItem;
             }
         }
 
@@ -122,13 +119,9 @@ public sealed class IdentifiedItemList : CollectionBase
     {
         foreach (KeyedItem dataItem in InnerList)
         {
-            int count = dataItem.GetIndex();
-
-            if (count.Equals(index))
+            if (dataItem.GetIndex().Equals(index))
             {
-                KeyedItem realDataItem = dataItem;
-
-                return realDataItem;
+                return dataItem;
             }
         }
 
@@ -260,9 +253,8 @@ internal sealed class ArrayValue2 : DataValue
     public override ValueBase Assign(ValueBase item)
     {
         this.SetTag(item.GetTag());
-        ValueKind kind = item._Type;
         // Only another array element value can be copied; any other kind throws.
-        if (kind == ValueKind.ArrayElement)
+        if (item._Type == ValueKind.ArrayElement)
         {
             ArrayValue2 dataItem = (ArrayValue2)item;
 

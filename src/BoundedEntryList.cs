@@ -79,8 +79,7 @@ public sealed class BoundedEntryList : CollectionBase
         {
             if (item.GetName().Equals(name))
             {
-                NumberedItem node = item;
-                return node;
+                return item;
             }
         }
         // Returns null when no entry has this name.
@@ -93,8 +92,7 @@ public sealed class BoundedEntryList : CollectionBase
         {
             if (item.GetNumber().Equals(number))
             {
-                NumberedItem tmp = item;
-                return tmp;
+                return item;
             }
         }
         return null;

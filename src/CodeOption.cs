@@ -8,19 +8,13 @@ public sealed class CodeOption : CommandBase
 {
     public CodeOption()
     {
-        byte[] bmdc;
-
         this.Name = StringTable.Get(-531578788);
         this.CodeNumber = 63;
 
-        byte[] empty = new byte[1];
-        Encoding ascii = Encoding.ASCII;
-        // bmdc and empty are the same one-byte array, so writing bmdc[0] fills the buffer that
-        // GetString reads.
-        bmdc = empty;
-        bmdc[0] = (byte)CodeNumber;
+        byte[] code = new byte[1];
+        code[0] = (byte)CodeNumber;
 
-        this.Code = ascii.GetString(bmdc);
+        this.Code = Encoding.ASCII.GetString(code);
         this.GPSFunction = true;
         this.RecordFunction = true;
         this.UpendFunction = true;

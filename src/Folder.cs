@@ -123,13 +123,8 @@ public sealed class Folder:IComparable
     }
     public int CompareTo(object obj)
     {
-        Folder other = null;
-        Folder candidate = obj as Folder;
-        if (candidate != null)
-        {
-            other = candidate;
-        }
-        else
+        Folder other = obj as Folder;
+        if (other == null)
         {
             // A non-Folder or null argument makes this folder sort after it.
             return 1;

@@ -55,8 +55,7 @@ public sealed class ItemList : CollectionBase
     {
         if ((base.InnerList != null))
         {
-            int length = base.InnerList.Count;
-            return length;
+            return base.InnerList.Count;
         }
         else
         {
@@ -78,8 +77,7 @@ public sealed class ItemList : CollectionBase
                 return false;
             }
 
-            bool hasRoom = this.HasRoom();
-            if (hasRoom == false)
+            if (!this.HasRoom())
             {
                 return false;
             }
@@ -140,8 +138,7 @@ public sealed class ItemList : CollectionBase
     {
         foreach (CodeItem item in base.InnerList)
         {
-            int queryId = item.GetSlot();
-            if (queryId.Equals(slot))
+            if (item.GetSlot().Equals(slot))
             {
                 return true;
             }
@@ -153,8 +150,7 @@ public sealed class ItemList : CollectionBase
     {
         foreach (CodeItem item in base.InnerList)
         {
-            string queryName = item.GetName();
-            if (queryName == name)
+            if (item.GetName() == name)
             {
                 return true;
             }
@@ -167,12 +163,9 @@ public sealed class ItemList : CollectionBase
     /// </summary>
     public bool ContainsCode(string code)
     {
-        CodeItem eachM = null;
-        foreach (CodeItem modulee in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
-            eachM = modulee;
-            string querytag = eachM.GetCode();
-            if (querytag.Equals(code))
+            if (item.GetCode().Equals(code))
             {
                 return true;
             }
@@ -184,8 +177,7 @@ public sealed class ItemList : CollectionBase
     {
         foreach (CodeItem item in base.InnerList)
         {
-            int queryId = item.GetSlot();
-            if (queryId.Equals(slot))
+            if (item.GetSlot().Equals(slot))
             {
                 return item;
             }
@@ -195,14 +187,11 @@ public sealed class ItemList : CollectionBase
     }
     public CodeItem GetByCode(string code)
     {
-        CodeItem eachM = null;
-        foreach (CodeItem modulee in base.InnerList)
+        foreach (CodeItem item in base.InnerList)
         {
-            eachM = modulee;
-            string querytag = eachM.GetCode();
-            if (querytag.Equals(code))
+            if (item.GetCode().Equals(code))
             {
-                return eachM;
+                return item;
             }
         }
         return null;
@@ -212,8 +201,7 @@ public sealed class ItemList : CollectionBase
     {
         foreach (CodeItem item in base.InnerList)
         {
-            string queryName = item.GetName();
-            if (queryName == name)
+            if (item.GetName() == name)
             {
                 return item;
             }

@@ -73,9 +73,7 @@ public sealed class CodedItemList : CollectionBase
     {
         foreach (KeyedItem codedItem in InnerList)
         {
-            int count = codedItem.GetIndex();
-
-            if (count.Equals(index)) return true;
+            if (codedItem.GetIndex().Equals(index)) return true;
         }
 
         return false;
@@ -87,9 +85,7 @@ public sealed class CodedItemList : CollectionBase
         {
             if (codedItem.GetIndexString().Equals(indexString))
             {
-                KeyedItem realCodedItem = codedItem;
-
-                return realCodedItem;
+                return codedItem;
             }
         }
 
@@ -100,13 +96,9 @@ public sealed class CodedItemList : CollectionBase
     {
         foreach (KeyedItem codedItem in InnerList)
         {
-            int count = codedItem.GetIndex();
-
-            if (count.Equals(index))
+            if (codedItem.GetIndex().Equals(index))
             {
-                KeyedItem realCodedItem = codedItem;
-
-                return realCodedItem;
+                return codedItem;
             }
         }
 

@@ -145,7 +145,7 @@ internal sealed class LongValue : ValueBase
 
             case ValueKind.IntPtr:
                 {
-                    Value((long)(IntPtr)((IntPtrValue)source).GetValue());
+                    Value((long)((IntPtrValue)source).GetValue());
                     break;
                 }
 
@@ -153,7 +153,7 @@ internal sealed class LongValue : ValueBase
                 {
                     // Widened through ulong and then cast, so large pointer values wrap to
                     // negative.
-                    Value((long)(ulong)(UIntPtr)((UIntPtrValue)source).GetValue());
+                    Value((long)(ulong)((UIntPtrValue)source).GetValue());
                     break;
                 }
 

@@ -103,8 +103,7 @@ public sealed class NumberedCollection : CollectionBase
 	{
 		foreach (NamedEntry entry in base.InnerList)
 		{
-			int iD = entry.ID;
-			if (iD.Equals(id))
+			if (entry.ID.Equals(id))
 			{
 				return true;
 			}
@@ -128,8 +127,7 @@ public sealed class NumberedCollection : CollectionBase
 	{
 		foreach (NamedEntry entry in base.InnerList)
 		{
-			int iD = entry.ID;
-			if (iD.Equals(id))
+			if (entry.ID.Equals(id))
 			{
 				return entry;
 			}

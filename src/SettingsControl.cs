@@ -79,8 +79,7 @@ public sealed class SettingsControl : UserControl
     {
         // Marshals to the UI thread, then returns so the body never runs twice.
         if (InvokeRequired) {
-            var func = new MethodInvoker(RefreshTitle);
-            Invoke(func); return;
+            Invoke(new MethodInvoker(RefreshTitle)); return;
         }
         // Before the handle exists Invoke cannot work, so nothing is drawn; Load calls this again
         // once it does.
@@ -109,8 +108,7 @@ public sealed class SettingsControl : UserControl
     private void RefreshNumber()
     {
         if (InvokeRequired) {
-            var func = new MethodInvoker(RefreshNumber);
-            Invoke(func); return;
+            Invoke(new MethodInvoker(RefreshNumber)); return;
         }
         // Without a handle the controls keep their old values until Load calls this again.
         if (IsHandleCreated) {
@@ -130,7 +128,7 @@ public sealed class SettingsControl : UserControl
                 }
                 if (options.IsFeatureTwo()) {
                     // Assigning a value outside the control's minimum and maximum throws.
-                    valueUpDown.Value = (decimal)record.Value();
+                    valueUpDown.Value = record.Value();
                 }
                 if (options.IsFeatureThree()) {
                     optionCheckBox.Checked = record.Option();

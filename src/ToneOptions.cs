@@ -210,8 +210,7 @@ public abstract class ToneOptions
 		int i;
 		byte[] result;
 		string code;
-		byte[] array = new byte[2];
-		result = array;
+		result = new byte[2];
 		if (string.IsNullOrEmpty(value) || value == NoneLabel)
 		{
 			for (i = 0; i < result.Length; i++)
@@ -262,14 +261,13 @@ public abstract class ToneOptions
 		}
 		else if (data[offset + 1] < 144)
 		{
-			int number = (data[offset + 1] - 128) * 100 + BcdHelper.ToInt(data[offset]);
-			tone = number.ToString(StringTable.Get(-531578817));
-			tone = ("D" + tone + "N").ToString();
+			tone = ((data[offset + 1] - 128) * 100 + BcdHelper.ToInt(data[offset])).ToString(StringTable.Get(-531578817));
+			tone = "D" + tone + "N";
 		}
 		else if (data[offset + 1] < 208)
 		{
 			tone = ((data[offset + 1] - 192) * 100 + BcdHelper.ToInt(data[offset])).ToString(StringTable.Get(-531578817));
-			tone = ("D" + tone + "I").ToString();
+			tone = "D" + tone + "I";
 		}
 		else
 		{
