@@ -236,13 +236,13 @@ internal sealed class ArrayValue2 : DataValue
     /// </summary>
     public override ValueBase Clone()
     {
-        ArrayValue2 dataItem = new ArrayValue2();
-        dataItem.SetElements(this.GetElements());
-        dataItem.SetIndices(this.GetIndices());
-        dataItem.SetCaption(this.GetCaption());
-        dataItem.SetTag(this.GetTag());
+        ArrayValue2 copy = new ArrayValue2();
+        copy.SetElements(this.GetElements());
+        copy.SetIndices(this.GetIndices());
+        copy.SetCaption(this.GetCaption());
+        copy.SetTag(this.GetTag());
 
-        return dataItem;
+        return copy;
     }
 
     public override ValueKind _Type
@@ -250,17 +250,17 @@ internal sealed class ArrayValue2 : DataValue
         get { return ValueKind.ArrayElement; }
     }
 
-    public override ValueBase Assign(ValueBase item)
+    public override ValueBase Assign(ValueBase source)
     {
-        this.SetTag(item.GetTag());
+        this.SetTag(source.GetTag());
         // Only another array element value can be copied; any other kind throws.
-        if (item._Type == ValueKind.ArrayElement)
+        if (source._Type == ValueKind.ArrayElement)
         {
-            ArrayValue2 dataItem = (ArrayValue2)item;
+            ArrayValue2 other = (ArrayValue2)source;
 
-            this.SetElements(dataItem.GetElements());
-            this.SetIndices(dataItem.GetIndices());
-            this.SetCaption(dataItem.GetCaption());
+            this.SetElements(other.GetElements());
+            this.SetIndices(other.GetIndices());
+            this.SetCaption(other.GetCaption());
         }
         else
         {
@@ -273,10 +273,10 @@ internal sealed class ArrayValue2 : DataValue
     public override bool IsEqualTo(DataValue rightItem)
     {
         // Throws InvalidCastException when the other value is not an ArrayValue2.
-        ArrayValue2 dataItem = (ArrayValue2)rightItem;
+        ArrayValue2 right = (ArrayValue2)rightItem;
 
         // Arrays match by reference, so two equal but distinct arrays compare unequal.
-        return this.GetElements() == dataItem.GetElements() &&
-               ValueComparer.EqualWith(this.GetIndices(), dataItem.GetIndices());
+        return this.GetElements() == right.GetElements() &&
+               ValueComparer.EqualWith(this.GetIndices(), right.GetIndices());
     }
 }
